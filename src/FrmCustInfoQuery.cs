@@ -9,7 +9,7 @@ using Fenbevel.ImageManage.InfoType;
 using Fenbevel.ImageManage.CustInfoManage;
 using Fenbevel.ImageManage.CustInfoCheck;
 
-namespace Fenbevel.ImageManage
+namespace Fenbevel.ImageManage.CustInfoManage
 {
     /// <summary>
     /// 电子档案查询

@@ -411,7 +411,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 try
                 {
                     ImageInfoTypeItem _itype = this.imgtype.GetImageInfoTypeItem(this.picViewBox1.SelectedInfoType);
-                    Image img = _itype.ConvertPicture(this.TxtFileName.Text);
+                    string img = _itype.ConvertPicture(this.TxtFileName.Text);
                     this.picViewBox1.AddPic(img);
                 }
                 catch (Exception _e)

@@ -12,11 +12,6 @@ using System.Diagnostics;
 
 namespace Fenbevel.ImageManage.CustInfoManage
 {
-    public delegate void InfoTypeChangedEventHandler(string info_type);
-
-    public delegate void ImageCountChangedEventHandler(bool isAdd);
-
-    public delegate void ImageZoomChangedEventHandler(bool isZoom);
 
     /// <summary>
     /// 图片浏览框
