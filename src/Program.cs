@@ -56,6 +56,15 @@ namespace Fenbevel.ImageManage
                 return frm;
             }, null);
 
+            ToolStripMenuItem cert = AddMenu("帐号与证件(&C)");
+            // issue 8: capital account change, ID-document image capture
+
+            ToolStripMenuItem imagesys = AddMenu("影像系统(&I)");
+            // issue 9: a customer's images from the image system, with audit
+
+            ToolStripMenuItem register = AddMenu("档案登记(&R)");
+            // issue 10: look-up and borrow registers
+
             MainMenuStrip = MainMenu;
             Controls.Add(MainMenu);
             Controls.Add(statusStrip);
