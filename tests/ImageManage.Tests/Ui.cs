@@ -5,6 +5,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
+// One server stand-in and one window system per process: the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Fenbevel.ImageManage.Tests
 {
     /// <summary>
