@@ -61,7 +61,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
 			try
 			{
 				System.IO.MemoryStream ms=new MemoryStream(data);							   
-				Picture=Image.FromStream(ms);
+				// A copy, as Mono's Label draws no picture decoded from a JPEG.
+				using (Image img=Image.FromStream(ms)) Picture=new Bitmap(img);
 			}
 			catch
 			{	
@@ -107,7 +108,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
 				try
 				{
 					System.IO.MemoryStream ms=new MemoryStream(data);							   
-					Picture=Image.FromStream(ms);
+					// A copy, as Mono's Label draws no picture decoded from a JPEG.
+					using (Image img=Image.FromStream(ms)) Picture=new Bitmap(img);
 				}
 				catch
 				{

@@ -112,6 +112,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
             // since there is nothing else to choose.
             if (!this.cbi.IsOffLine && this.DgvCustList.Rows.Count == 1)
             {
+                // Mono gives a list filled after it is shown no current row; the handler reads it.
+                this.DgvCustList.CurrentCell = this.DgvCustList.Rows[0].Cells[this.CUST_NAME.Index];
                 // The handler never reads its event args, so null is acceptable here.
                 this.DgvCustList_CellMouseClick(this.DgvCustList, null);
                 // A SplitterDistance of 0 marks this single-customer mode;

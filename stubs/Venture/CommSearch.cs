@@ -97,6 +97,8 @@ namespace Fenbevel.Venture
             func.datagrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             Controls.Add(func.datagrid);
             func.datagrid.BringToFront();
+            // The grid makes its columns only once it is shown, so the captions are set then too.
+            func.datagrid.DataBindingComplete += delegate { SetCaptions(); };
             RefreshData();
             func.FunctionName = func.searchresult.DataSetName;
             cbxColumn.Items.Clear();
@@ -147,6 +149,12 @@ namespace Fenbevel.Venture
             func.searchresult = BaseService.service.SearchFunction(func.FunctionId, condition);
             DataTable t = func.searchresult.Tables[0];
             func.datagrid.DataSource = new DataView(t);
+            SetCaptions();
+        }
+
+        private void SetCaptions()
+        {
+            DataTable t = func.searchresult.Tables[0];
             foreach (DataGridViewColumn c in func.datagrid.Columns)
                 if (t.Columns.Contains(c.DataPropertyName)) c.HeaderText = t.Columns[c.DataPropertyName].Caption;
         }
