@@ -14,7 +14,7 @@ using Xunit;
 namespace Fenbevel.ImageManage.Tests
 {
     /// <summary>Helpers for the archive tests: pictures to add and the viewer's state.</summary>
-    public static class Archive
+    public static class ArchiveKit
     {
         /// <summary>A PNG file of the given size, drawn with a mark so its halves differ.</summary>
         public static string Picture(int width, int height)
@@ -150,7 +150,7 @@ namespace Fenbevel.ImageManage.Tests
                 DataTable types = new ImageInfoType().ImageInfoTypeTreeTable;
                 ImageInfoTypeTree tree = new ImageInfoTypeTree();
                 tree.Init();
-                List<TreeNode> nodes = Archive.Nodes(tree.Nodes).ToList();
+                List<TreeNode> nodes = ArchiveKit.Nodes(tree.Nodes).ToList();
                 Assert.Equal(types.Rows.Count, nodes.Count);
                 foreach (DataRow r in types.Rows)
                 {
@@ -162,9 +162,9 @@ namespace Fenbevel.ImageManage.Tests
                 Assert.Equal("身份证反面", nodes.Single(n => n.Tag.ToString() == "23").Text);
 
                 // A customer's tree: only the types of his client type, each with uploaded/minimum.
-                string acc = Archive.NewCustomer("91000001", "0");
+                string acc = ArchiveKit.NewCustomer("91000001", "0");
                 tree.Init("0", "0103", acc, false, ImageInfoType.RootInfoType);
-                nodes = Archive.Nodes(tree.Nodes).ToList();
+                nodes = ArchiveKit.Nodes(tree.Nodes).ToList();
                 Assert.Equal(new[] { "10", "11", "12", "20", "21", "22", "23" }, nodes.Select(n => n.Tag.ToString()));
                 Assert.Equal("身份证明(0/1)", nodes[1].Text);
                 Assert.Equal("10", tree.SelectedInfoType);
@@ -182,7 +182,7 @@ namespace Fenbevel.ImageManage.Tests
                 Assert.Equal(1, item.MINI_AMOUNT);
                 Assert.Equal(2, item.MAX_AMOUNT);
                 Assert.Equal(1024, item.MaxPicSize);
-                string png = Archive.Picture(120, 80);
+                string png = ArchiveKit.Picture(120, 80);
                 foreach (string jpg in new[] { item.ConvertPicture(png), item.ConvertPicture(File.ReadAllBytes(png)), item.ConvertPicture(new MemoryStream(File.ReadAllBytes(png))) })
                 {
                     Assert.EndsWith(".jpg", jpg);
@@ -203,12 +203,12 @@ namespace Fenbevel.ImageManage.Tests
         {
             Ui.Run(() =>
             {
-                string acc = Archive.NewCustomer("91000002", "0");
+                string acc = ArchiveKit.NewCustomer("91000002", "0");
                 CustBaseInfo cbi = new CustBaseInfo();
                 ImageInfoType types = new ImageInfoType();
                 foreach (string type in new[] { "11", "21" })
                 {
-                    EleArchives archive = new EleArchives(types.GetImageInfoTypeItem(type).ConvertPicture(Archive.Picture(300, 200)), type, types.GetImageInfoTypeItem(type).BUSINESS_TYPE);
+                    EleArchives archive = new EleArchives(types.GetImageInfoTypeItem(type).ConvertPicture(ArchiveKit.Picture(300, 200)), type, types.GetImageInfoTypeItem(type).BUSINESS_TYPE);
                     archive.PicinfoKey[0] = "key" + type;
                     cbi.CustPlusInfoAdd("0103", acc, type, "备注" + type, archive.PicinfoKey, archive.data, archive.FileExt, archive.ImageSize.ToString());
                 }
@@ -218,7 +218,7 @@ namespace Fenbevel.ImageManage.Tests
                 Assert.Equal(0, counts.Select("INFO_TYPE=12")[0]["UPCOUNT"]);
 
                 Form form;
-                PicViewBox box = Archive.ShownViewer(out form);
+                PicViewBox box = ArchiveKit.ShownViewer(out form);
                 box.Init("0103", acc, "0", long.MaxValue);
                 // Initialised again with the tree's handle in place: the first node is selected
                 // once it has its type, so no error is shown.
@@ -226,25 +226,25 @@ namespace Fenbevel.ImageManage.Tests
                 Ui.Pump(() => false, 300);
                 Assert.Empty(Ui.Messages);
                 Assert.Equal("10", box.SelectedInfoType);
-                Assert.Equal("身份证明(1/1)", Archive.Node(box, "11").Text);
-                Assert.Equal("开户申请表(0/1)", Archive.Node(box, "12").Text);
-                Assert.Equal("变更申请表(1/0)", Archive.Node(box, "21").Text);
-                Assert.Equal(Color.DarkGoldenrod, Archive.Node(box, "12").ForeColor);
-                Assert.Equal(Color.DarkGreen, Archive.Node(box, "11").ForeColor);
+                Assert.Equal("身份证明(1/1)", ArchiveKit.Node(box, "11").Text);
+                Assert.Equal("开户申请表(0/1)", ArchiveKit.Node(box, "12").Text);
+                Assert.Equal("变更申请表(1/0)", ArchiveKit.Node(box, "21").Text);
+                Assert.Equal(Color.DarkGoldenrod, ArchiveKit.Node(box, "12").ForeColor);
+                Assert.Equal(Color.DarkGreen, ArchiveKit.Node(box, "11").ForeColor);
 
                 foreach (string type in new[] { "11", "21" })
                 {
-                    Archive.Select(box, type);
-                    EleArchives shown = (EleArchives)Archive.Listed(box).Cast<EleArchives>().Single();
+                    ArchiveKit.Select(box, type);
+                    EleArchives shown = (EleArchives)ArchiveKit.Listed(box).Cast<EleArchives>().Single();
                     Assert.Equal(type, shown.InfoType);
                     Assert.Equal("key" + type, shown.PicinfoKey[0]);
                     Assert.Equal("备注" + type, shown.ImageRemark);
-                    Assert.Equal(new Size(300, 200), Archive.Shown(box).Size);
+                    Assert.Equal(new Size(300, 200), ArchiveKit.Shown(box).Size);
                     Assert.Equal("1/1", Ui.Field<ToolStripLabel>(box, "LabPicNumValue").Text);
                 }
-                Archive.Select(box, "12");
-                Assert.Empty(Archive.Listed(box));
-                Assert.Null(Archive.Shown(box));
+                ArchiveKit.Select(box, "12");
+                Assert.Empty(ArchiveKit.Listed(box));
+                Assert.Null(ArchiveKit.Shown(box));
                 form.Close();
             });
         }
@@ -254,30 +254,30 @@ namespace Fenbevel.ImageManage.Tests
         {
             Ui.Run(() =>
             {
-                string acc = Archive.NewCustomer("91000003", "0");
+                string acc = ArchiveKit.NewCustomer("91000003", "0");
                 Form form;
-                PicViewBox box = Archive.ShownViewer(out form);
+                PicViewBox box = ArchiveKit.ShownViewer(out form);
                 box.Init("0103", acc, "0", long.MaxValue);
-                Archive.Select(box, "22");
+                ArchiveKit.Select(box, "22");
 
                 // Too small for the split rules (400x500): the viewer's own message, nothing added.
-                box.AddPicSafe(Archive.Picture(300, 300));
+                box.AddPicSafe(ArchiveKit.Picture(300, 300));
                 Assert.Contains("图片的宽度太小,不能拆分图片", Ui.Messages);
                 Assert.False(box.HasUnUpload);
 
                 // White above, red below: the front is the top 400x250, the back the next 250 rows.
-                box.AddPic(Archive.Picture(600, 800));
-                Assert.Equal(new Size(400, 250), Archive.Shown(box).Size);
-                Assert.True(((Bitmap)Archive.Listed(box).Cast<EleArchives>().Single().Picture).GetPixel(200, 200).G > 200);
-                Assert.Equal("身份证复印件(1/0)", Archive.Node(box, "22").Text);
-                Assert.Equal("身份证反面(1/0)", Archive.Node(box, "23").Text);
-                Archive.Select(box, "23");
-                EleArchives back = Archive.Listed(box).Cast<EleArchives>().Single();
+                box.AddPic(ArchiveKit.Picture(600, 800));
+                Assert.Equal(new Size(400, 250), ArchiveKit.Shown(box).Size);
+                Assert.True(((Bitmap)ArchiveKit.Listed(box).Cast<EleArchives>().Single().Picture).GetPixel(200, 200).G > 200);
+                Assert.Equal("身份证复印件(1/0)", ArchiveKit.Node(box, "22").Text);
+                Assert.Equal("身份证反面(1/0)", ArchiveKit.Node(box, "23").Text);
+                ArchiveKit.Select(box, "23");
+                EleArchives back = ArchiveKit.Listed(box).Cast<EleArchives>().Single();
                 Assert.Equal("23", back.InfoType);
                 Assert.True(((Bitmap)back.Picture).GetPixel(200, 100).G > 200);
                 Assert.True(((Bitmap)back.Picture).GetPixel(200, 200).G < 60);
 
-                Archive.Upload(box);
+                ArchiveKit.Upload(box);
                 Assert.Contains("资料保存成功,总共上传了2个文档!", Ui.Messages);
                 CustBaseInfo cbi = new CustBaseInfo();
                 foreach (string type in new[] { "22", "23" })
@@ -287,10 +287,10 @@ namespace Fenbevel.ImageManage.Tests
                 }
 
                 box.Init("0103", acc, "0", long.MaxValue);
-                Archive.Select(box, "23");
-                Assert.Equal("身份证反面(1/0)", Archive.Node(box, "23").Text);
-                Assert.Single(Archive.Listed(box));
-                Assert.Equal(new Size(400, 250), Archive.Shown(box).Size);
+                ArchiveKit.Select(box, "23");
+                Assert.Equal("身份证反面(1/0)", ArchiveKit.Node(box, "23").Text);
+                Assert.Single(ArchiveKit.Listed(box));
+                Assert.Equal(new Size(400, 250), ArchiveKit.Shown(box).Size);
                 form.Close();
             });
         }
