@@ -6,6 +6,7 @@ using Fenbevel.Client;
 using Fenbevel.Services;
 using Fenbevel.ImageManage.CustInfoManage;
 using Fenbevel.ImageManage.CustInfoCheck;
+using Fenbevel.ImageManage.LorveRel;
 
 namespace Fenbevel.ImageManage
 {
@@ -60,7 +61,14 @@ namespace Fenbevel.ImageManage
             // issue 8: capital account change, ID-document image capture
 
             ToolStripMenuItem imagesys = AddMenu("影像系统(&I)");
-            // issue 9: a customer's images from the image system, with audit
+            AddEntry(imagesys, "影像系统电子档案", delegate
+            {
+                string[] values = PromptCustomer(false);
+                if (values == null) return null;
+                FrmShowImage frm = new FrmShowImage();
+                frm.SetParams(new string[] { "capital_account" }, values);
+                return frm;
+            }, null);
 
             ToolStripMenuItem register = AddMenu("档案登记(&R)");
             // issue 10: look-up and borrow registers

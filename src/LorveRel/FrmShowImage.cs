@@ -591,7 +591,8 @@ namespace Fenbevel.ImageManage.LorveRel
             {
                 FileInfo fi = new FileInfo(file_url);
                 FileStream fs = fi.OpenRead();
-                System.Drawing.Image originalImage = System.Drawing.Image.FromStream(fs);
+                // A 32-bit copy: Mono draws a 24-bit image (a JPEG) on the double-buffered label as nothing.
+                System.Drawing.Image originalImage = new Bitmap(System.Drawing.Image.FromStream(fs));
                 fs.Close();
                 return originalImage;
             }
@@ -689,6 +690,8 @@ namespace Fenbevel.ImageManage.LorveRel
         private void MenuItemPicOverturnLeft_Click(object sender, EventArgs e)
         {
             if (PicBoxView1.Image == null) return;
+            // Mono leaves a bitmap that has been drawn unflipped: flip a fresh clone.
+            PicBoxView1.Image = (Image)PicBoxView1.Image.Clone();
             PicBoxView1.Image.RotateFlip(RotateFlipType.RotateNoneFlipX);
             Image newImage = new Bitmap(PicBoxView1.Image);
             ShowNewImage(newImage);
@@ -698,6 +701,8 @@ namespace Fenbevel.ImageManage.LorveRel
         {
             if (PicBoxView1.Image == null) return;
             // Rotating 180° and then mirroring on X gives a top-to-bottom flip.
+            // Mono leaves a bitmap that has been drawn unflipped: flip a fresh clone.
+            PicBoxView1.Image = (Image)PicBoxView1.Image.Clone();
             PicBoxView1.Image.RotateFlip(RotateFlipType.Rotate180FlipX);
             Image newImage = new Bitmap(PicBoxView1.Image);
             ShowNewImage(newImage);

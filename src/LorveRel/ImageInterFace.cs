@@ -36,7 +36,7 @@ namespace Fenbevel.ImageManage.LorveRel
             // <temp>\<customer number>; no index gives back null.
             if (getimagepath(strCustNo, strimagepath, strimagesort))
             {
-                string strIndexPath = strimagepath + "\\" + strCustNo + "\\index.xml";
+                string strIndexPath = Path.Combine(strimagepath, strCustNo, "index.xml");
                 if (File.Exists(strIndexPath))
                 {
                     dt = new DataTable();

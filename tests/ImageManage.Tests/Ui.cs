@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -24,15 +25,29 @@ namespace Fenbevel.ImageManage.Tests
         public static readonly List<string> Messages = new List<string>();
 
         /// <summary>
-        /// Runs body on a new STA thread. Each modal dialog that opens meanwhile is handed to
+        /// Runs body on the UI thread. Each modal dialog that opens meanwhile is handed to
         /// answer (the default closes it with OK); a message box's text is recorded in Messages
         /// and it is answered with the result answer gives it (OK unless told otherwise).
+        /// All bodies share one STA thread: Mono's WindowsFormsSynchronizationContext posts (the
+        /// completion of every BackgroundWorker, for one) to a single control made on the first
+        /// thread that used it.
         /// </summary>
         public static void Run(Action body, Func<Form, string, DialogResult> answer = null)
         {
             Exception failure = null;
             Messages.Clear();
-            Thread t = new Thread(() =>
+            ManualResetEvent done = new ManualResetEvent(false);
+            lock (work)
+            {
+                if (thread == null)
+                {
+                    thread = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
+                    thread.IsBackground = true;
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                }
+            }
+            work.Add(() =>
             {
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
                 timer.Interval = 100;
@@ -40,13 +55,14 @@ namespace Fenbevel.ImageManage.Tests
                 timer.Start();
                 try { body(); }
                 catch (Exception e) { failure = e; }
-                finally { timer.Stop(); }
+                finally { timer.Stop(); done.Set(); }
             });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            if (!t.Join(TimeSpan.FromMinutes(2))) throw new TimeoutException("UI body did not finish");
+            if (!done.WaitOne(TimeSpan.FromMinutes(2))) throw new TimeoutException("UI body did not finish");
             if (failure != null) throw new Exception("UI body failed: " + failure.Message, failure);
         }
+
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        private static Thread thread;
 
         private static bool answering = false;
 
