@@ -12,9 +12,6 @@ namespace Fenbevel.ImageManage.Tests
     /// <summary>The application server's work, reached through the product's own classes.</summary>
     public class ServerTests
     {
-        // Touching Ui empties the data folder once per run, so the run starts from the seed.
-        static ServerTests() { Ui.Run(() => { }); }
-
         /// <summary>Drops the server instance, as a restart of the program does.</summary>
         private static void Restart()
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,17 +12,9 @@ namespace Fenbevel.ImageManage.Tests
 {
     /// <summary>
     /// Runs a test body on a UI thread and answers the modal dialogs it opens, as a user would.
-    /// The data folder of the server stand-in is emptied once per test run, so the run starts
-    /// from the seed.
     /// </summary>
     public static class Ui
     {
-        static Ui()
-        {
-            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
-            if (Directory.Exists(data)) Directory.Delete(data, true);
-        }
-
         /// <summary>Texts of the message boxes shown during the last Run.</summary>
         public static readonly List<string> Messages = new List<string>();
 
