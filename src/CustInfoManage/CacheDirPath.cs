@@ -51,8 +51,9 @@ namespace Fenbevel.ImageManage.CustInfoManage
 			{
 				string path=data.Tables[0].Rows[0]["dirpath"].ToString();
 				// An empty path stays empty so callers can test for "not set"; any other path gets
-				// a trailing backslash.
-				if(!(path.Length==0 || path.EndsWith("\\")))path+="\\";
+				// a trailing separator (the platform's own, so paths read back from the folder
+				// start with the folder itself under Mono too).
+				if(!(path.Length==0 || path.EndsWith(Path.DirectorySeparatorChar.ToString())))path+=Path.DirectorySeparatorChar;
 				return path;
 			}
 			set
@@ -94,7 +95,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
 				if(!islogin)
 				{
 					string netpath=this.DirPath;
-					// The trailing backslash added by DirPath is removed before the login call.
+					// The trailing separator added by DirPath is removed before the login call.
 					netpath=netpath.Substring(0,netpath.Length-1);
 					
 					if(!ClientInfo.NetLogin(netpath,Username,Password))

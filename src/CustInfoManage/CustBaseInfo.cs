@@ -295,9 +295,10 @@ namespace Fenbevel.ImageManage.CustInfoManage
                         if (dset.Tables[0].Rows.Count > 0)
                         {
                             byte[] bd = File.ReadAllBytes(jourfiles[i].
-                                Substring(0, jourfiles[i].Length-4) + 
+                                Substring(0, jourfiles[i].Length - DataCache.GetExt(DataCachePolic.ModifyLocalCacheType).Length) + 
                                 dset.Tables[0].Rows[0]["FILEEXT"].ToString());
-                            if(EncryptCacheFile) { try { bd = CompressZip.Unzip(bd); } catch { } }
+                            // Zipped if 1011 was set at the save, whatever it says now.
+                            try { bd = CompressZip.Unzip(bd); } catch { }
                             rt[i] = bd;
                         }
                     }
@@ -409,7 +410,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                         {
                             // The folder name is put unquoted into the filter, so it is compared
                             // as a number against INFO_TYPE.
-                            DataRow[] drs = dset.Tables[0].Select("INFO_TYPE=" + infotypes[i].Substring(savepath.Length));
+                            DataRow[] drs = dset.Tables[0].Select("INFO_TYPE=" + Path.GetFileName(infotypes[i]));
                             if (drs.Length > 0) { drs[0]["upcount"] = int.Parse(drs[0]["upcount"].ToString()) + filelist.Length; }
                         }
                     }

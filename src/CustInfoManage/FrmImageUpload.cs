@@ -77,7 +77,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                     {
                         foreach (string str2 in Directory.GetDirectories(str))
                         {
-                            string[] files = Directory.GetFiles(str2, "*" + DataCache.GetExt(DataCachePolic.File), SearchOption.AllDirectories);
+                            string[] files = Directory.GetFiles(str2, "*" + DataCache.GetExt(DataCachePolic.ModifyLocalCacheType), SearchOption.AllDirectories);
                             string[] strArray3 = Directory.GetFiles(str2, CustBaseInfo.ModifyFullInfo_Filename, SearchOption.TopDirectoryOnly);
                             // Account folders with nothing pending get no row and add nothing to
                             // the total.
@@ -122,14 +122,15 @@ namespace Fenbevel.ImageManage.CustInfoManage
             }
             try
             {
-                string str = DateTime.Now.ToShortTimeString();
+                string str = DateTime.Now.ToString("HH:mm");
                 foreach (string str2 in timset.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     string[] strArray2 = str2.Split(new char[] { '~' }, StringSplitOptions.RemoveEmptyEntries);
-                    // Times are compared as strings with both bounds excluded. The bounds must be
-                    // written in the same format as ToShortTimeString. A window that crosses
-                    // midnight, such as "22:00~06:00", never matches.
-                    if ((str.CompareTo(strArray2[0]) > 0) && (str.CompareTo(strArray2[1]) < 0))
+                    // Times are compared as "HH:mm" strings with both bounds excluded, e.g.
+                    // "12:00~13:30,20:00~23:59". A window whose end is before its start, such as
+                    // "22:00~06:00", crosses midnight.
+                    bool afterFrom = str.CompareTo(strArray2[0]) > 0, beforeTo = str.CompareTo(strArray2[1]) < 0;
+                    if (strArray2[0].CompareTo(strArray2[1]) < 0 ? (afterFrom && beforeTo) : (afterFrom || beforeTo))
                     {
                         return true;
                     }
@@ -203,23 +204,22 @@ namespace Fenbevel.ImageManage.CustInfoManage
                                 // with the cache extension replaced by archives.FileExt.
                                 DataSet set = DataSetType.ReadBinaryFile(strArray[i]);
                                 EleArchives archives = new EleArchives(set.Tables[0].Rows[0], new byte[0]);
-                                string path = strArray[i].Substring(0, strArray[i].Length - DataCache.GetExt(DataCachePolic.File).Length) + archives.FileExt;
+                                string path = strArray[i].Substring(0, strArray[i].Length - DataCache.GetExt(DataCachePolic.ModifyLocalCacheType).Length) + archives.FileExt;
                                 byte[] buffer = File.ReadAllBytes(path);
-                                // Payloads are expected to be zipped when this flag is set. If
-                                // unzipping fails, the bytes are sent as read.
-                                if (CustBaseInfo.EncryptCacheFile)
+                                // Payloads were zipped if parameter 1011 was set when they were
+                                // saved, whatever it says now: unzipping is always tried, and if
+                                // it fails, the bytes are sent as read.
+                                try
                                 {
-                                    try
-                                    {
-                                        buffer = CompressZip.Unzip(buffer);
-                                    }
-                                    catch
-                                    {
-                                    }
+                                    buffer = CompressZip.Unzip(buffer);
                                 }
+                                catch
+                                {
+                                }
+                                // The cached pair is deleted only once the server has it.
+                                this.cbi.CustPlusInfoAdd(row["BRANCH_CODE"].ToString(), row["CAPITAL_ACCOUNT"].ToString(), archives.InfoType, archives.ImageRemark, archives.PicinfoKey, buffer, archives.FileExt, archives.ImageSize.ToString());
                                 File.Delete(strArray[i]);
                                 File.Delete(path);
-                                this.cbi.CustPlusInfoAdd(row["BRANCH_CODE"].ToString(), row["CAPITAL_ACCOUNT"].ToString(), archives.InfoType, archives.ImageRemark, archives.PicinfoKey, buffer, archives.FileExt, archives.ImageSize.ToString());
                             }
                             // Incremented whether or not the file was still there, to stay in step
                             // with num.

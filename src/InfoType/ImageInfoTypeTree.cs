@@ -94,10 +94,6 @@ namespace Fenbevel.ImageManage.InfoType
 			foreach (DataRow dr in dt.Rows)
 			{
 				TreeNode tn=new TreeNode(dr["TYPE_NAME"].ToString());
-				// Only the first top-level node becomes selected, and only if nothing was selected
-				// before.
-				if (SelectedNode==null)
-					SelectedNode=tn;
 				tn.Tag=dr["INFO_TYPE"].ToString();
 				tn.ToolTipText=dr["BUSINESS_DESC"].ToString();
 				if (dr["IMAGE_UPLOAD"].Equals("1")&&UpCountTable!=null)
@@ -107,6 +103,10 @@ namespace Fenbevel.ImageManage.InfoType
 					tn.ForeColor=GetColorInput(dr["INFO_TYPE"].ToString(),int.Parse(dr["MINI_AMOUNT"].ToString()));
 				}
 				Nodes.Add(tn);
+				// Only the first top-level node becomes selected, and only if nothing was selected
+				// before; selected once it has its Tag and is in the tree, as AfterSelect reads both.
+				if (SelectedNode==null)
+					SelectedNode=tn;
 				CreateNodesInput(tn);
 			}
 			ExpandAll();
