@@ -297,8 +297,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                             byte[] bd = File.ReadAllBytes(jourfiles[i].
                                 Substring(0, jourfiles[i].Length - DataCache.GetExt(DataCachePolic.ModifyLocalCacheType).Length) + 
                                 dset.Tables[0].Rows[0]["FILEEXT"].ToString());
-                            // Zipped if 1011 was set at the save, whatever it says now.
-                            try { bd = CompressZip.Unzip(bd); } catch { }
+                            if(EncryptCacheFile) { try { bd = CompressZip.Unzip(bd); } catch { } }
                             rt[i] = bd;
                         }
                     }

@@ -127,10 +127,9 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 {
                     string[] strArray2 = str2.Split(new char[] { '~' }, StringSplitOptions.RemoveEmptyEntries);
                     // Times are compared as "HH:mm" strings with both bounds excluded, e.g.
-                    // "12:00~13:30,20:00~23:59". A window whose end is before its start, such as
-                    // "22:00~06:00", crosses midnight.
-                    bool afterFrom = str.CompareTo(strArray2[0]) > 0, beforeTo = str.CompareTo(strArray2[1]) < 0;
-                    if (strArray2[0].CompareTo(strArray2[1]) < 0 ? (afterFrom && beforeTo) : (afterFrom || beforeTo))
+                    // "12:00~13:30,20:00~23:59". A window that crosses midnight, such as
+                    // "22:00~06:00", never matches.
+                    if ((str.CompareTo(strArray2[0]) > 0) && (str.CompareTo(strArray2[1]) < 0))
                     {
                         return true;
                     }
@@ -206,15 +205,17 @@ namespace Fenbevel.ImageManage.CustInfoManage
                                 EleArchives archives = new EleArchives(set.Tables[0].Rows[0], new byte[0]);
                                 string path = strArray[i].Substring(0, strArray[i].Length - DataCache.GetExt(DataCachePolic.ModifyLocalCacheType).Length) + archives.FileExt;
                                 byte[] buffer = File.ReadAllBytes(path);
-                                // Payloads were zipped if parameter 1011 was set when they were
-                                // saved, whatever it says now: unzipping is always tried, and if
-                                // it fails, the bytes are sent as read.
-                                try
+                                // Payloads are expected to be zipped when this flag is set. If
+                                // unzipping fails, the bytes are sent as read.
+                                if (CustBaseInfo.EncryptCacheFile)
                                 {
-                                    buffer = CompressZip.Unzip(buffer);
-                                }
-                                catch
-                                {
+                                    try
+                                    {
+                                        buffer = CompressZip.Unzip(buffer);
+                                    }
+                                    catch
+                                    {
+                                    }
                                 }
                                 // The cached pair is deleted only once the server has it.
                                 this.cbi.CustPlusInfoAdd(row["BRANCH_CODE"].ToString(), row["CAPITAL_ACCOUNT"].ToString(), archives.InfoType, archives.ImageRemark, archives.PicinfoKey, buffer, archives.FileExt, archives.ImageSize.ToString());

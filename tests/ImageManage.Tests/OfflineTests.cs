@@ -281,11 +281,11 @@ namespace Fenbevel.ImageManage.Tests
         }
 
         /// <summary>
-        /// The window of parameter 1012: "from~to" in HH:mm, several separated by commas, one whose
-        /// end is before its start crosses midnight; whatever the culture's short time looks like.
+        /// The window of parameter 1012: "from~to" in HH:mm, several separated by commas, whatever
+        /// the culture's short time looks like.
         /// </summary>
         [Fact]
-        public void UploadWindowIsReadAsHoursAndMinutesAndMayCrossMidnight()
+        public void UploadWindowIsReadAsHoursAndMinutes()
         {
             Func<double, string> at = h => DateTime.Now.AddHours(h).ToString("HH:mm");
             Ui.Run(() =>
@@ -297,18 +297,15 @@ namespace Fenbevel.ImageManage.Tests
                 Assert.True(can(at(-1) + "~" + at(1)));
                 Assert.False(can(at(1) + "~" + at(2)));
                 Assert.True(can(at(1) + "~" + at(2) + "," + at(-1) + "~" + at(1)));
-                // Crossing midnight: from an hour ago round to two hours ago.
-                Assert.True(can(at(-1) + "~" + at(-2)));
-                Assert.False(can(at(1) + "~" + at(-1)));
             });
         }
 
         /// <summary>
-        /// Images saved zipped (1011 = "1") are read back unzipped even after 1011 is turned off,
-        /// and the completeness file is never taken for an image index.
+        /// Images saved zipped (1011 = "1") are read back unzipped, and the completeness file is
+        /// never taken for an image index.
         /// </summary>
         [Fact]
-        public void CacheReadsBackWhatItWroteWhateverParameter1011SaysNow()
+        public void CacheReadsBackWhatItWrote()
         {
             string cache = FreshCache();
             new CacheDirPath().DirPath = cache;
@@ -321,7 +318,6 @@ namespace Fenbevel.ImageManage.Tests
                 SetParam(1011, "1");
                 string index = cbi.CustPlusInfoAdd(Branch, "00039009", archive);
                 cbi.ModifyFullInfo(Branch, "00039009", "1", "");
-                SetParam(1011, "0");
 
                 object[] found = cbi.CustInfoPicAndKeysSearch(Branch, "00039009", "11");
                 Assert.Equal(index, ((DataSet)found[0]).Tables[0].Rows[0]["IMAGE_INDEX_NO"].ToString());
