@@ -23,7 +23,11 @@ namespace Fenbevel.ImageManage.CustInfoCheck
 
         public FrmCustInfoCheck()
         {
+            SuspendLayout();
             Text = "电子档案复核";
+            // 与FrmSimDis同样按字体缩放，内嵌的客户资料才放得下
+            AutoScaleDimensions = new SizeF(6F, 12F);
+            AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(760, 680);
             StartPosition = FormStartPosition.CenterParent;
             simdis.TopLevel = false;
@@ -60,9 +64,12 @@ namespace Fenbevel.ImageManage.CustInfoCheck
             Controls.Add(panel);
             CancelButton = btnCancel;
             simdis.Show();
+            // Mono禁用模态对话框以外所有打开的窗体，内嵌的这个也在内；显示后恢复，才能浏览影像
+            Shown += delegate { simdis.Enabled = true; };
+            ResumeLayout(false);
         }
 
-        public void SetParams(string branch_code, string capital_account, string check_flag)
+        public virtual void SetParams(string branch_code, string capital_account, string check_flag)
         {
             this.branch_code = branch_code;
             this.capital_account = capital_account;

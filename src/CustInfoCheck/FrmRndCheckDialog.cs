@@ -117,7 +117,7 @@ namespace Fenbevel.ImageManage.CustInfoCheck
 					return;
 				}
 			}
-
+			this.DialogResult=DialogResult.OK;
 		}
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
@@ -127,7 +127,7 @@ namespace Fenbevel.ImageManage.CustInfoCheck
 
 		private void FrmRndDataDialog_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			// The OK button closes the dialog by itself, so a failed check cancels the close here.
+			// btnOk_Click sets OK only once its check passes (Mono closes as soon as OK is set).
 			if(this.DialogResult.Equals(DialogResult.OK) && haveError)
 			{
 				e.Cancel=true;
@@ -225,7 +225,6 @@ namespace Fenbevel.ImageManage.CustInfoCheck
 			// 
 			// btnOk
 			// 
-			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOk.Location = new System.Drawing.Point(39, 95);
 			this.btnOk.Name = "btnOk";
 			this.btnOk.Size = new System.Drawing.Size(75, 23);

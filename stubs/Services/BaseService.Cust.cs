@@ -240,8 +240,16 @@ namespace Fenbevel.Services
                 List<DataRow> custs = new List<DataRow>();
                 for (int i = 0; i < capital_account.Length; i++)
                     custs.Add(FindCust(branch_code[i], capital_account[i]));
-                foreach (DataRow cust in custs)
-                    Check(cust, "1", "", check_flag);
+                try
+                {
+                    foreach (DataRow cust in custs)
+                        Check(cust, "1", "", check_flag);
+                }
+                catch
+                {
+                    foreach (DataRow cust in custs) cust.RejectChanges(); // 一个被拒绝则整批都不复核
+                    throw;
+                }
                 Save();
             }
         }
