@@ -95,6 +95,13 @@ namespace Fenbevel.Venture
             func.datagrid.AllowUserToAddRows = false;
             func.datagrid.AllowUserToDeleteRows = false;
             func.datagrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            // Mono makes the columns when the grid binds, which may come after SetFunctionId.
+            func.datagrid.DataBindingComplete += delegate
+            {
+                DataTable t = func.searchresult.Tables[0];
+                foreach (DataGridViewColumn c in func.datagrid.Columns)
+                    if (t.Columns.Contains(c.DataPropertyName)) c.HeaderText = t.Columns[c.DataPropertyName].Caption;
+            };
             Controls.Add(func.datagrid);
             func.datagrid.BringToFront();
             RefreshData();
@@ -147,8 +154,6 @@ namespace Fenbevel.Venture
             func.searchresult = BaseService.service.SearchFunction(func.FunctionId, condition);
             DataTable t = func.searchresult.Tables[0];
             func.datagrid.DataSource = new DataView(t);
-            foreach (DataGridViewColumn c in func.datagrid.Columns)
-                if (t.Columns.Contains(c.DataPropertyName)) c.HeaderText = t.Columns[c.DataPropertyName].Caption;
         }
     }
 

@@ -7,10 +7,6 @@ using Fenbevel.ImageManage.CustInfoCheck;
 using Fenbevel.Services;
 using Xunit;
 
-// One test at a time: Ui answers the dialogs of every open form of the process and keeps one
-// list of messages.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Fenbevel.ImageManage.Tests
 {
     /// <summary>
