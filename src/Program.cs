@@ -37,7 +37,7 @@ namespace Fenbevel.ImageManage
             Text = "电子档案管理 - " + ClientInfo.user_code;
             IsMdiContainer = true;
             WindowState = FormWindowState.Maximized;
-            ClientSize = new Size(1000, 720);
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             StatusMessage.Label = new ToolStripStatusLabel("就绪");
             statusStrip.Items.Add(StatusMessage.Label);
             MainMenu.MdiWindowListItem = null;
