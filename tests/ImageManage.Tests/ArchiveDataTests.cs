@@ -75,46 +75,11 @@ namespace Fenbevel.ImageManage.Tests
             Assert.False(box.HasUnUpload);
         }
 
-        /// <summary>
-        /// Starts a background save and runs its completion on this thread, as the program's
-        /// message loop does. (Mono's own WinForms context posts to the first thread that used it,
-        /// which in a test run is an earlier test's thread.)
-        /// </summary>
+        /// <summary>Starts a background save and waits, processing messages, until it has ended.</summary>
         public static void AwaitBackground(Action start, System.ComponentModel.BackgroundWorker worker)
         {
-            LoopContext loop = new LoopContext();
-            System.Threading.SynchronizationContext before = System.Threading.SynchronizationContext.Current;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(loop);
-            try
-            {
-                start();
-                Assert.True(Ui.Pump(() => { loop.RunPosted(); return !worker.IsBusy; }, 20000));
-            }
-            finally { System.Threading.SynchronizationContext.SetSynchronizationContext(before); }
-        }
-
-        private class LoopContext : System.Threading.SynchronizationContext
-        {
-            private readonly Queue<Action> posted = new Queue<Action>();
-
-            public override void Post(System.Threading.SendOrPostCallback d, object state)
-            {
-                lock (posted) posted.Enqueue(() => d(state));
-            }
-
-            public void RunPosted()
-            {
-                while (true)
-                {
-                    Action next;
-                    lock (posted)
-                    {
-                        if (posted.Count == 0) return;
-                        next = posted.Dequeue();
-                    }
-                    next();
-                }
-            }
+            start();
+            Assert.True(Ui.Pump(() => !worker.IsBusy, 20000));
         }
 
         /// <summary>A form holding one viewer, shown so its tree has a handle.</summary>

@@ -21,28 +21,6 @@ namespace Fenbevel.ImageManage.Tests
     /// </summary>
     public class OfflineTests
     {
-        /// <summary>
-        /// Mono's WinForms posts a BackgroundWorker's progress and completion to the thread that
-        /// first used its synchronization context, which in a test run may be an earlier test's
-        /// thread; this one posts them to the thread of the form that starts the worker.
-        /// </summary>
-        private class ThisThread : SynchronizationContext
-        {
-            private readonly Control control;
-            private ThisThread(Control control) { this.control = control; }
-            public override void Post(SendOrPostCallback d, object state) { control.BeginInvoke(d, state); }
-            public override void Send(SendOrPostCallback d, object state) { control.Invoke(d, state); }
-
-            /// <summary>Runs action with the form's thread as the context, then puts the old one back.</summary>
-            public static void Use(Control control, Action action)
-            {
-                SynchronizationContext previous = Current;
-                SetSynchronizationContext(new ThisThread(control));
-                try { action(); }
-                finally { SetSynchronizationContext(previous); }
-            }
-        }
-
         private static readonly string Branch = "0103";
         private static readonly string[] Accounts = { "00039001", "00039002" };
 
@@ -240,11 +218,8 @@ namespace Fenbevel.ImageManage.Tests
 
                     // Inside it, both customers go.
                     SetParam(1012, DateTime.Now.AddHours(-1).ToString("HH:mm") + "~" + DateTime.Now.AddHours(1).ToString("HH:mm"));
-                    ThisThread.Use(upload, () =>
-                    {
-                        Ui.Field<Button>(upload, "btnUpload").PerformClick();
-                        Assert.True(Ui.Pump(() => Ui.Messages.Contains("上传完成!"), 30000), string.Join("|", Ui.Messages));
-                    });
+                    Ui.Field<Button>(upload, "btnUpload").PerformClick();
+                    Assert.True(Ui.Pump(() => Ui.Messages.Contains("上传完成!"), 30000), string.Join("|", Ui.Messages));
                     Assert.Equal(0, list.Rows.Count);
                     main.Close();
                 });
@@ -352,11 +327,8 @@ namespace Fenbevel.ImageManage.Tests
                 {
                     FrmImageUpload upload = new FrmImageUpload();
                     upload.Show();
-                    ThisThread.Use(upload, () =>
-                    {
-                        Ui.Field<Button>(upload, "btnUpload").PerformClick();
-                        Assert.True(Ui.Pump(() => Ui.Messages.Count > 0, 30000));
-                    });
+                    Ui.Field<Button>(upload, "btnUpload").PerformClick();
+                    Assert.True(Ui.Pump(() => Ui.Messages.Count > 0, 30000));
                     upload.Close();
                 });
                 Assert.Equal(new[] { "资金帐号:00039099,该客户不存在!" }, Ui.Messages);
