@@ -256,9 +256,9 @@ namespace Fenbevel.ImageManage.QueryManage
 		private void btnPrt_Click(object sender, System.EventArgs e)
 		{
 			// The return date in the first row of the record's table is overwritten with the
-			// picker's value before printing. This requires SetData to have been called and the
-			// table to hold at least one row.
-			_vibj.Table.Rows[0]["RETURN_DATE"]=this.DtpReturnDate.Value.ToString();
+			// picker's value, as yyyyMMdd like the register's other dates, before printing. This
+			// requires SetData to have been called and the table to hold at least one row.
+			_vibj.Table.Rows[0]["RETURN_DATE"]=ClientInfo.DateFormat(this.DtpReturnDate.Value);
 		
 			Fenbevel.Reports.IndiReport ir;
 			Fenbevel.Reports.FrmCReport frmrpt;

@@ -18,13 +18,13 @@ namespace Fenbevel.ImageManage.QueryManage
         /// </summary>
         public FrmBorrowLawDeptAdvice()
         {
-            // Detaching first means this handler runs once per click even if it was already
-            // attached.
-            this.btnQue.Click -= new System.EventHandler(this.btnQue_Click);
+            // The base's handler, which this one hides, is detached first so that a click runs this
+            // handler only.
+            this.btnQue.Click -= new System.EventHandler(base.btnQue_Click);
             this.btnQue.Click += new System.EventHandler(this.btnQue_Click);
 
             // A double-click on a grid row does the same as the button.
-            this.commSearch1.GetCurFunc().datagrid.DoubleClick -= new System.EventHandler(this.btnQue_Click);
+            this.commSearch1.GetCurFunc().datagrid.DoubleClick -= new System.EventHandler(base.btnQue_Click);
             this.commSearch1.GetCurFunc().datagrid.DoubleClick += new System.EventHandler(this.btnQue_Click);
         }
 

@@ -18,13 +18,13 @@ namespace Fenbevel.ImageManage.QueryManage
         /// </summary>
         public FrmQueryLawDeptAdvice()
         {
-            // Removing before adding leaves the handler attached exactly once, so one click opens
-            // one modify window.
-            this.btnQue.Click -= new System.EventHandler(this.btnQue_Click);
+            // The base's handler, which this one hides, is removed before this one is added, so one
+            // click opens one modify window.
+            this.btnQue.Click -= new System.EventHandler(base.btnQue_Click);
             this.btnQue.Click += new System.EventHandler(this.btnQue_Click);
 
             // Double-clicking a grid row does the same as pressing the button.
-            this.commSearch1.GetCurFunc().datagrid.DoubleClick -= new System.EventHandler(this.btnQue_Click);
+            this.commSearch1.GetCurFunc().datagrid.DoubleClick -= new System.EventHandler(base.btnQue_Click);
             this.commSearch1.GetCurFunc().datagrid.DoubleClick += new System.EventHandler(this.btnQue_Click);
         }
 

@@ -97,6 +97,7 @@ namespace Fenbevel.Venture
             func.datagrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             Controls.Add(func.datagrid);
             func.datagrid.BringToFront();
+            func.datagrid.DataBindingComplete += delegate { ShowCaptions(); };
             RefreshData();
             func.FunctionName = func.searchresult.DataSetName;
             cbxColumn.Items.Clear();
@@ -147,6 +148,15 @@ namespace Fenbevel.Venture
             func.searchresult = BaseService.service.SearchFunction(func.FunctionId, condition);
             DataTable t = func.searchresult.Tables[0];
             func.datagrid.DataSource = new DataView(t);
+            ShowCaptions();
+        }
+
+        /// <summary>
+        /// 列标题用功能给的列名称；Mono在表格显示时才生成列，所以绑定完成时再设一次
+        /// </summary>
+        private void ShowCaptions()
+        {
+            DataTable t = func.searchresult.Tables[0];
             foreach (DataGridViewColumn c in func.datagrid.Columns)
                 if (t.Columns.Contains(c.DataPropertyName)) c.HeaderText = t.Columns[c.DataPropertyName].Caption;
         }
