@@ -7,6 +7,8 @@ using Fenbevel.Services;
 using Fenbevel.ImageManage.CustInfoManage;
 using Fenbevel.ImageManage.CustInfoCheck;
 using Fenbevel.ImageManage.LorveRel;
+using Fenbevel.ImageManage.CustInfoChange;
+using Fenbevel.ImageManage.VoucInfoManage;
 
 namespace Fenbevel.ImageManage
 {
@@ -59,6 +61,19 @@ namespace Fenbevel.ImageManage
 
             ToolStripMenuItem cert = AddMenu("帐号与证件(&C)");
             // issue 8: capital account change, ID-document image capture
+            AddEntry(cert, "资金帐号变更维护", delegate { return new FrmCapitalAccountChange(); }, null);
+            AddEntry(cert, "证件影像采集(本地目录)", delegate
+            {
+                FrmCertInfoImport frm = new FrmCertInfoImport();
+                frm.SetParams("0", "");
+                return frm;
+            }, null);
+            AddEntry(cert, "证件影像采集(服务器)", delegate
+            {
+                FrmCertInfoImport frm = new FrmCertInfoImport();
+                frm.SetParams("1", "");
+                return frm;
+            }, null);
 
             ToolStripMenuItem imagesys = AddMenu("影像系统(&I)");
             AddEntry(imagesys, "影像系统电子档案", delegate

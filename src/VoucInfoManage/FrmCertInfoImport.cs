@@ -6,10 +6,7 @@ namespace Fenbevel.ImageManage.VoucInfoManage
     using System.Collections;
     using TwainGui.TwainLib;
     using TwainGui;
-    using Fenbevel.ServiceInterface.Data;
     using Fenbevel.Services;
-    using Fenbevel.Common.Data;
-    using Fenbevel.SysManage.Client;
     using Fenbevel.ImageManage.InfoType;
     using Fenbevel.ImageManage.CustInfoManage;
     using Fenbevel.ImageManage.Operate;
@@ -322,8 +319,9 @@ namespace Fenbevel.ImageManage.VoucInfoManage
         }
         /// <summary>
         /// An empty string or the literal "cust_no" sets only the storage type. If a '_' appears
-        /// after the first character, the string is split at the first '_'. Otherwise the whole
-        /// string is the cert_id, with cert_type "0".
+        /// after the first character, the string is split at the first '_': the type before it,
+        /// the number after, as in the local file names type_id_NN. Otherwise the whole string
+        /// is the cert_id, with cert_type "0".
         /// </summary>
         public void SetParams(string storage_type, string cust_cert)
         {
@@ -336,7 +334,7 @@ namespace Fenbevel.ImageManage.VoucInfoManage
             {//找到证件号码
                 int i = cust_cert.IndexOf('_');
                 if (i > 0)
-                    SetParams(storage_type, cust_cert.Substring(i + 1), cust_cert.Substring(0, i));
+                    SetParams(storage_type, cust_cert.Substring(0, i), cust_cert.Substring(i + 1));
                 else
                     SetParams(storage_type, "0", cust_cert);
             }
