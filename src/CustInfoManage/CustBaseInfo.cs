@@ -341,15 +341,12 @@ namespace Fenbevel.ImageManage.CustInfoManage
                         EleArchives archives = new EleArchives(imageList[i],
                             Fenbevel.ImageManage.InfoType.ImageInfoType.CustPicImageType, busiType);
                         // The text between "certId_" and the last dot is the two-digit suffix,
-                        // used as the row's key; e.g. "01_123_05.jpg" gives "05". It is read
-                        // from the file name past the pattern's prefix, as the folder or the
-                        // type may hold "certId_" too (type "1", number "1").
-                        string fileName = Path.GetFileName(imageList[i]);
-                        int fileExtLen = (certType.Length > 0 ? certType.Length + 1 : 0) + certId.Length + 1;
-                        int dotIndex = fileName.LastIndexOf(".");
-                        if (dotIndex < fileExtLen) dotIndex = fileName.Length;
+                        // used as the row's key; e.g. "01_123_05.jpg" gives "05".
+                        int fileExtLen = certId.Length + 1;
+                        int certIdIndex = imageList[i].IndexOf(certId + "_"); 
+                        int dotIndex = imageList[i].LastIndexOf(".");
                         DataSet objset = archives.ConvertToDataSet(
-                          fileName.Substring(fileExtLen, dotIndex - fileExtLen));
+                          imageList[i].Substring(certIdIndex + fileExtLen, dotIndex - certIdIndex - fileExtLen));
                         if (i == 0) dset = objset; else dset.Merge(objset);
                         KeyImage[i] = File.ReadAllBytes(imageList[i]);
                     }
