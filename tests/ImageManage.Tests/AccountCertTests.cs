@@ -23,24 +23,6 @@ namespace Fenbevel.ImageManage.Tests
     /// </summary>
     public class AccountCertTests
     {
-        private static T Open<T>(FrmMain main, int menu, string text) where T : Form
-        {
-            ToolStripMenuItem items = (ToolStripMenuItem)main.MainMenu.Items[menu];
-            items.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
-            return main.MdiChildren.OfType<T>().Last();
-        }
-
-        private static string Picture(int width, int height, Color color)
-        {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
-            using (Bitmap bmp = new Bitmap(width, height))
-            {
-                using (Graphics g = Graphics.FromImage(bmp)) g.Clear(color);
-                bmp.Save(file, ImageFormat.Png);
-            }
-            return file;
-        }
-
         private static byte[] Jpeg(int width, int height)
         {
             using (Bitmap bmp = new Bitmap(width, height))
@@ -89,7 +71,7 @@ namespace Fenbevel.ImageManage.Tests
             {
                 FrmMain main = new FrmMain();
                 main.Show();
-                FrmCapitalAccountChange change = Open<FrmCapitalAccountChange>(main, 1, "资金帐号变更维护");
+                FrmCapitalAccountChange change = Ui.Open<FrmCapitalAccountChange>(main, 1, "资金帐号变更维护");
                 Assert.Same(main, change.MdiParent);
                 ComboBox branches = Ui.Field<ComboBox>(change, "CmxBranchCode");
                 TextBox oldBox = Ui.Field<TextBox>(change, "txtOldCapitalAcc");
@@ -122,7 +104,7 @@ namespace Fenbevel.ImageManage.Tests
                 Assert.True(change.Visible);
 
                 // The query job lists it under the new account only, and its view shows its images.
-                FrmCustInfoQuery query = Open<FrmCustInfoQuery>(main, 0, "电子档案查询");
+                FrmCustInfoQuery query = Ui.Open<FrmCustInfoQuery>(main, 0, "电子档案查询");
                 Assert.Contains(branch + "/" + newAcc, QueryRows(query));
                 Assert.DoesNotContain(branch + "/" + oldAcc, QueryRows(query));
                 Pick(query, branch, newAcc);
@@ -147,7 +129,7 @@ namespace Fenbevel.ImageManage.Tests
                 newBox.Text = "";
                 delete.PerformClick();
                 Assert.Equal(new[] { "确定删除该帐号吗？", "资金帐号" + newAcc + "已被成功删除。" }, Ui.Messages);
-                query = Open<FrmCustInfoQuery>(main, 0, "电子档案查询");
+                query = Ui.Open<FrmCustInfoQuery>(main, 0, "电子档案查询");
                 Assert.DoesNotContain(branch + "/" + newAcc, QueryRows(query));
                 Assert.Contains(branch + "/00010002", QueryRows(query));
                 query.Close();
@@ -197,13 +179,13 @@ namespace Fenbevel.ImageManage.Tests
         /// </summary>
         private static void Capture(string menuText, string certType, string certId, string cacheFolder, string[] expected)
         {
-            string[] files = { Picture(400, 250, Color.SteelBlue), Picture(420, 260, Color.Wheat) };
+            string[] files = { Ui.Picture(400, 250, Color.SteelBlue), Ui.Picture(420, 260, Color.Wheat) };
             bool askedForFolder = false;
             Ui.Run(() =>
             {
                 FrmMain main = new FrmMain();
                 main.Show();
-                FrmCertInfoImport frm = Open<FrmCertInfoImport>(main, 1, menuText);
+                FrmCertInfoImport frm = Ui.Open<FrmCertInfoImport>(main, 1, menuText);
                 Assert.Same(main, frm.MdiParent);
                 Assert.Equal("0", Ui.Field<ComboBox>(frm, "combCertType").SelectedValue);
                 PicViewBox box = Ui.Field<PicViewBox>(frm, "picViewBox1");
@@ -232,7 +214,7 @@ namespace Fenbevel.ImageManage.Tests
                 Assert.DoesNotContain(frm, main.MdiChildren);
 
                 // Opened again: the query lists both.
-                frm = Open<FrmCertInfoImport>(main, 1, menuText);
+                frm = Ui.Open<FrmCertInfoImport>(main, 1, menuText);
                 box = Ui.Field<PicViewBox>(frm, "picViewBox1");
                 Ui.Field<ComboBox>(frm, "combCertType").SelectedValue = certType;
                 Ui.Field<TextBox>(frm, "txtCertID").Text = certId;
@@ -246,7 +228,7 @@ namespace Fenbevel.ImageManage.Tests
                 Assert.Equal("1/1", page.Text);
                 frm.Close();
 
-                frm = Open<FrmCertInfoImport>(main, 1, menuText);
+                frm = Ui.Open<FrmCertInfoImport>(main, 1, menuText);
                 box = Ui.Field<PicViewBox>(frm, "picViewBox1");
                 Ui.Field<ComboBox>(frm, "combCertType").SelectedValue = certType;
                 Ui.Field<TextBox>(frm, "txtCertID").Text = certId;

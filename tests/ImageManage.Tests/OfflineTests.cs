@@ -63,24 +63,6 @@ namespace Fenbevel.ImageManage.Tests
             t.Select("PARAM_ID='" + id + "'")[0]["PARAM_VALUE"] = value;
         }
 
-        private static string Picture(int width, int height, Color color)
-        {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
-            using (Bitmap bmp = new Bitmap(width, height))
-            {
-                using (Graphics g = Graphics.FromImage(bmp)) g.Clear(color);
-                bmp.Save(file, ImageFormat.Png);
-            }
-            return file;
-        }
-
-        private static T Menu<T>(FrmMain main, string text) where T : Form
-        {
-            ToolStripMenuItem archive = (ToolStripMenuItem)main.MainMenu.Items[0];
-            archive.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
-            return main.MdiChildren.OfType<T>().Last();
-        }
-
         private static void SelectNode(PicViewBox box, string infoType)
         {
             TreeView tree = Ui.Field<TreeView>(box, "ImageInfoTypeTree");
@@ -106,7 +88,7 @@ namespace Fenbevel.ImageManage.Tests
             foreach (string infoType in infoTypes)
             {
                 SelectNode(box, infoType);
-                Ui.Field<TextBox>(import, "TxtFileName").Text = Picture(320, 200, Color.SteelBlue);
+                Ui.Field<TextBox>(import, "TxtFileName").Text = Ui.Picture(320, 200, Color.SteelBlue);
             }
             Ui.Field<Button>(import, "BtnUpload").PerformClick();
             Ui.Field<RadioButton>(import, "RadBtn1").Checked = true;
@@ -141,7 +123,7 @@ namespace Fenbevel.ImageManage.Tests
                     main.Show();
 
                     // Batch entry: the query's button opens the entry form offline for both customers.
-                    FrmBatImportQuery query = Menu<FrmBatImportQuery>(main, "电子档案批量录入");
+                    FrmBatImportQuery query = Ui.Open<FrmBatImportQuery>(main, 0, "电子档案批量录入");
                     Assert.Equal("批量录入", query.InputButton.Text);
                     DataGridView grid = Ui.Field<DataGridView>(query, "dgv");
                     DataGridViewRow[] rows = grid.Rows.Cast<DataGridViewRow>()
@@ -204,7 +186,7 @@ namespace Fenbevel.ImageManage.Tests
                 {
                     FrmMain main = new FrmMain();
                     main.Show();
-                    FrmImageUpload upload = Menu<FrmImageUpload>(main, "缓存影像上传");
+                    FrmImageUpload upload = Ui.Open<FrmImageUpload>(main, 0, "缓存影像上传");
                     DataTable list = Ui.Field<DataTable>(upload, "dtList");
                     Assert.Equal(new[] { Branch + "/" + Accounts[0] + "/3", Branch + "/" + Accounts[1] + "/3" },
                         list.Rows.Cast<DataRow>().Select(r => r["BRANCH_CODE"] + "/" + r["CAPITAL_ACCOUNT"] + "/" + r["IMAGECOUNT"]).OrderBy(s => s).ToArray());
@@ -284,7 +266,7 @@ namespace Fenbevel.ImageManage.Tests
         {
             string cache = FreshCache();
             new CacheDirPath().DirPath = cache;
-            string picture = Picture(40, 30, Color.Red);
+            string picture = Ui.Picture(40, 30, Color.Red);
             try
             {
                 CustBaseInfo cbi = new CustBaseInfo();
@@ -322,7 +304,7 @@ namespace Fenbevel.ImageManage.Tests
             {
                 CustBaseInfo cbi = new CustBaseInfo();
                 cbi.IsOffLine = true;
-                cbi.CustPlusInfoAdd(Branch, "00039099", new EleArchives(Picture(40, 30, Color.Red), "11", "KH"));
+                cbi.CustPlusInfoAdd(Branch, "00039099", new EleArchives(Ui.Picture(40, 30, Color.Red), "11", "KH"));
                 Ui.Run(() =>
                 {
                     FrmImageUpload upload = new FrmImageUpload();

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -95,6 +99,26 @@ namespace Fenbevel.ImageManage.Tests
                 Thread.Sleep(20);
             }
             return cond();
+        }
+
+        /// <summary>Clicks a menu entry of the main window and returns the child form it opened.</summary>
+        public static T Open<T>(FrmMain main, int menu, string text) where T : Form
+        {
+            ToolStripMenuItem items = (ToolStripMenuItem)main.MainMenu.Items[menu];
+            items.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
+            return main.MdiChildren.OfType<T>().Last();
+        }
+
+        /// <summary>A PNG file of one colour.</summary>
+        public static string Picture(int width, int height, Color color)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            using (Bitmap bmp = new Bitmap(width, height))
+            {
+                using (Graphics g = Graphics.FromImage(bmp)) g.Clear(color);
+                bmp.Save(file, ImageFormat.Png);
+            }
+            return file;
         }
 
         /// <summary>Reads a private or protected field of a form or control.</summary>
