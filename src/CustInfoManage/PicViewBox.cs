@@ -1007,7 +1007,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
         private void MenuItemPicOverturnLeft_Click(object sender, EventArgs e)
         {
             if (PicBoxView1.Image == null) return;
-            Image img = new Bitmap(PicBoxView1.Image);
+            Image img = (Image)PicBoxView1.Image.Clone();// Mono flips nothing in a new Bitmap copy: flip a clone.
             img.RotateFlip(RotateFlipType.RotateNoneFlipX);//左右翻转
             ShowNewImage(img);
         }
@@ -1015,7 +1015,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
         private void MenuItemPicOverturnUp_Click(object sender, EventArgs e)
         {
             if (PicBoxView1.Image == null) return;
-            Image img = new Bitmap(PicBoxView1.Image);
+            Image img = (Image)PicBoxView1.Image.Clone();// Mono flips nothing in a new Bitmap copy: flip a clone.
             // A 180° rotation plus a horizontal flip equals a vertical flip.
             img.RotateFlip(RotateFlipType.Rotate180FlipX);//上下翻转
             ShowNewImage(img);

@@ -47,6 +47,8 @@ namespace Fenbevel.ImageManage.InfoType
 
 		public void Init(string strBusinessProperty,string branch_code,string capital_account,bool IsOffLine,string rootInfoType)
 		{			
+			// Mono keeps a removed child node selected through Nodes.Clear(): clear the selection first.
+			SelectedNode=null;
 			Nodes.Clear();
 			
 			BusinessProperty=strBusinessProperty;

@@ -125,6 +125,12 @@ namespace Fenbevel.ImageManage.Tests
                 Assert.Equal(first, Ui.Field<TextBox>(entry, "TbxCapitalAcc").Text);
                 PicViewBox box = Ui.Field<PicViewBox>(entry, "picViewBox1");
                 Assert.Equal("身份证明(0/1)", ArchiveKit.Node(box, "11").Text);
+                TextBox file = Ui.Field<TextBox>(entry, "TxtFileName");
+                System.ComponentModel.BackgroundWorker worker = Ui.Field<System.ComponentModel.BackgroundWorker>(box, "backgroundWorkerSave");
+                Action upload = () => ArchiveKit.AwaitBackground(() => Ui.Call(entry, "BtnUpload_Click", null, EventArgs.Empty), worker);
+                ArchiveKit.Select(box, "11");
+                file.Text = ArchiveKit.Picture(320, 240);
+                upload();
 
                 // Customers by hand, from an .xls list, and one added through FrmAddCust.
                 DataTable list = Ui.Field<DataTable>(entry, "ListTable");
@@ -153,9 +159,10 @@ namespace Fenbevel.ImageManage.Tests
                 rows.CurrentCell = rows.Rows[4].Cells["CAPITAL_ACCOUNT"];
                 Ui.Call(entry, "DgvCustList_CellMouseClick", rows, null);
                 Assert.Equal(added, Ui.Field<TextBox>(entry, "TbxCapitalAcc").Text);
-                TextBox file = Ui.Field<TextBox>(entry, "TxtFileName");
-                System.ComponentModel.BackgroundWorker worker = Ui.Field<System.ComponentModel.BackgroundWorker>(box, "backgroundWorkerSave");
-                Action upload = () => ArchiveKit.AwaitBackground(() => Ui.Call(entry, "BtnUpload_Click", null, EventArgs.Empty), worker);
+                // The new customer's tree starts at its first type, with none of the first customer's images.
+                Assert.Equal("10", box.SelectedInfoType);
+                Assert.Empty(ArchiveKit.Listed(box));
+                Assert.Null(ArchiveKit.Shown(box));
                 ArchiveKit.Select(box, "11");
                 file.Text = ArchiveKit.Picture(500, 350);
                 Assert.True(box.HasUnUpload);
@@ -181,10 +188,15 @@ namespace Fenbevel.ImageManage.Tests
 
                 // The image tools act on the picture shown.
                 Func<Size> shown = () => ArchiveKit.Shown(box).Size;
+                // The flips mirror the picture: its red half moves to the other side.
+                Func<int, int, bool> red = (x, y) => { Color c = ((Bitmap)ArchiveKit.Shown(box)).GetPixel(x, y); return c.R > 200 && c.G < 60; };
                 Assert.Equal(new Size(640, 480), shown());
+                Ui.Call(box, "MenuItemPicOverturnUp_Click", null, EventArgs.Empty);
+                Assert.True(red(320, 10));
                 Ui.Call(box, "MenuItemPicCircumvolveRight_Click", null, EventArgs.Empty);
                 Assert.Equal(new Size(480, 640), shown());
-                Ui.Call(box, "MenuItemPicOverturnUp_Click", null, EventArgs.Empty);
+                Ui.Call(box, "MenuItemPicOverturnLeft_Click", null, EventArgs.Empty);
+                Assert.True(red(10, 320));
                 Ui.Call(box, "MenuItemPicZoomOut_Click", null, EventArgs.Empty);
                 Assert.Equal(new Size(576, 768), shown());
                 Ui.Call(box, "MenuItemPicZoomIn_Click", null, EventArgs.Empty);
