@@ -29,7 +29,7 @@ namespace Fenbevel.ImageManage.CustInfoCheck
             AutoScaleDimensions = new SizeF(6F, 12F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(760, 680);
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             simdis.TopLevel = false;
             simdis.FormBorderStyle = FormBorderStyle.None;
             simdis.Dock = DockStyle.Fill;

@@ -577,7 +577,7 @@ namespace Fenbevel.ImageManage.QueryManage
 			{
 				if(TxtQueryUser.Text.Trim()=="")
 				{
-					ClientInfo.ShowError("借阅人是必输内容！");
+					ClientInfo.ShowError("查阅人是必输内容！");
 					TxtQueryUser.Focus();
 					return;
 				}			

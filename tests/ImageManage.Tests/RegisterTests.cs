@@ -127,7 +127,7 @@ namespace Fenbevel.ImageManage.Tests
                 Form add = Open(main, "查阅利用登记");
                 Assert.IsType<FrmQueryJourAdd>(add);
                 Click(add, "btnQue");
-                Assert.Equal("借阅人是必输内容！", LastMessage());
+                Assert.Equal("查阅人是必输内容！", LastMessage());
                 Type(add, "TxtQueryUser", "周查阅");
                 Type(add, "TxtQueryDept", "经纪业务部");
                 Type(add, "TxtFileNo", "12A");
