@@ -47,8 +47,8 @@ namespace Fenbevel.ImageManage.InfoType
         /// </summary>
         public string ConvertPicture(string filename)
         {
-            byte[] data = File.ReadAllBytes(filename);
-            return IsPicture(data) ? ConvertPicture(data) : filename;
+            Image img = Load(File.ReadAllBytes(filename));
+            return img == null ? filename : SaveJpeg(img);
         }
 
         public string ConvertPicture(MemoryStream ms)
@@ -58,28 +58,39 @@ namespace Fenbevel.ImageManage.InfoType
 
         public string ConvertPicture(byte[] data)
         {
+            Image img = Load(data);
+            if (img != null)
+                return SaveJpeg(img);
             string filename = Path.GetTempPath() + ClientInfo.SerialNumber;
-            if (!IsPicture(data))
-            {
-                File.WriteAllBytes(filename, data);
-                return filename;
-            }
-            using (Image img = Image.FromStream(new MemoryStream(data)))
-            using (Bitmap bmp = new Bitmap(img))
-                bmp.Save(filename + ".jpg", ImageFormat.Jpeg);
-            return filename + ".jpg";
+            File.WriteAllBytes(filename, data);
+            return filename;
         }
 
-        private static bool IsPicture(byte[] data)
+        /// <summary>
+        /// 解码图片；不是图片时为null
+        /// </summary>
+        private static Image Load(byte[] data)
         {
             try
             {
-                using (Image.FromStream(new MemoryStream(data))) return true;
+                return Image.FromStream(new MemoryStream(data));
             }
             catch
             {
-                return false;
+                return null;
             }
+        }
+
+        /// <summary>
+        /// 图片存为临时JPG文件并释放
+        /// </summary>
+        private static string SaveJpeg(Image img)
+        {
+            string filename = Path.GetTempPath() + ClientInfo.SerialNumber + ".jpg";
+            using (img)
+            using (Bitmap bmp = new Bitmap(img))
+                bmp.Save(filename, ImageFormat.Jpeg);
+            return filename;
         }
     }
 }
