@@ -8,6 +8,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
+using Fenbevel.Client;
 using Fenbevel.Services;
 
 namespace Fenbevel.Reports
@@ -112,7 +113,7 @@ namespace Fenbevel.Reports
             }
             catch (Exception error)
             {
-                MessageBox.Show(error.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ClientInfo.ShowError(error);
             }
         }
     }
