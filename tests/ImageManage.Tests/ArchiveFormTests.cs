@@ -14,12 +14,6 @@ namespace Fenbevel.ImageManage.Tests
     /// <summary>Query and view, and online entry, run from the main window through the forms' own code (issue 5).</summary>
     public class ArchiveFormTests
     {
-        private static ToolStripMenuItem Menu(FrmMain main, string text)
-        {
-            return main.MainMenu.Items.OfType<ToolStripMenuItem>()
-                .SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).First(i => i.Text == text);
-        }
-
         private static T Child<T>(FrmMain main) where T : Form
         {
             Ui.Pump(() => false, 200);
@@ -71,8 +65,7 @@ namespace Fenbevel.ImageManage.Tests
                 Stored(acc, "11", ArchiveKit.Picture(300, 200));
                 FrmMain main = new FrmMain();
                 main.Show();
-                Menu(main, "电子档案查询").PerformClick();
-                FrmCustInfoQuery query = Child<FrmCustInfoQuery>(main);
+                FrmCustInfoQuery query = Ui.Open<FrmCustInfoQuery>(main, 0, "电子档案查询");
                 DataGridView dgv = Ui.Field<DataGridView>(query, "dgv");
                 Assert.Equal("电子档案查询", query.Text);
                 Assert.True(dgv.Rows.Count >= 4);
@@ -114,8 +107,7 @@ namespace Fenbevel.ImageManage.Tests
                 CustBaseInfo cbi = new CustBaseInfo();
                 FrmMain main = new FrmMain();
                 main.Show();
-                Menu(main, "电子档案录入").PerformClick();
-                FrmImportCustQuery query = Child<FrmImportCustQuery>(main);
+                FrmImportCustQuery query = Ui.Open<FrmImportCustQuery>(main, 0, "电子档案录入");
                 Assert.True(query.PanelInput.Visible);
 
                 // One customer chosen in the query opens in entry with his archive shown.
@@ -247,8 +239,7 @@ namespace Fenbevel.ImageManage.Tests
 
                 // Opened again: what was saved is there.
                 query.Close();
-                Menu(main, "电子档案录入").PerformClick();
-                query = Child<FrmImportCustQuery>(main);
+                query = Ui.Open<FrmImportCustQuery>(main, 0, "电子档案录入");
                 Find(query, added);
                 Ui.Call(query, "btnInput_Click", null, EventArgs.Empty);
                 entry = Child<FrmCustInfoImport>(main);

@@ -42,9 +42,7 @@ namespace Fenbevel.ImageManage.Tests
         {
             FrmMain main = new FrmMain();
             main.Show();
-            ToolStripMenuItem archive = (ToolStripMenuItem)main.MainMenu.Items[0];
-            archive.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "电子档案复核").PerformClick();
-            FrmCheckCustQuery query = main.MdiChildren.OfType<FrmCheckCustQuery>().Last();
+            FrmCheckCustQuery query = Ui.Open<FrmCheckCustQuery>(main, 0, "电子档案复核");
             Assert.True(query.PanelCheck.Visible);
             Venture.CommSearch search = Ui.Field<Venture.CommSearch>(query, "commSearch1");
             Ui.Field<ComboBox>(search, "cbxColumn").SelectedIndex = search.GetCurFunc().searchresult.Tables[0].Columns.IndexOf("capital_account");
