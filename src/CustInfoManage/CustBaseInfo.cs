@@ -17,10 +17,10 @@ namespace Fenbevel.ImageManage.CustInfoManage
         /// </summary>
         private CacheDirPath cdp = null;
         /// <summary>
-        /// Created when IsOffLine is set to true; the certificate paths use it whenever storageType
-        /// is not "1", whatever IsOffLine holds.
+        /// Created with the object: the certificate paths use it whenever storageType is not "1",
+        /// whatever IsOffLine holds.
         /// </summary>
-        Fenbevel.ImageManage.VoucInfoManage.NetSaveSetting nss = null;
+        Fenbevel.ImageManage.VoucInfoManage.NetSaveSetting nss = new Fenbevel.ImageManage.VoucInfoManage.NetSaveSetting();
         public bool IsOffLine
         {
             set

@@ -20,6 +20,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
 		public string BusinessType="";
 		public System.Drawing.Image Picture=null;
 		private bool isPic=true;
+		private bool isTempFile=false;	//FullName是本类写入的临时文件
 
 		public string ImageIndex="";	//影像序号
 		public string ImageRemark="";	//影像说明
@@ -117,6 +118,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
 					//写入缓存目录
 					FileInfo f=new FileInfo(TempPath+ClientInfo.SerialNumber+FileExt);
 					FullName=f.FullName;
+					isTempFile=true;
 					FileStream fs=f.OpenWrite();
 					fs.Write(data,0,data.Length);
 					fs.Close();
@@ -188,9 +190,9 @@ namespace Fenbevel.ImageManage.CustInfoManage
 
 		~EleArchives()
 		{
-			// Only files inside the temp path are deleted, so a user's own file picked in the
-			// first constructor is never removed.
-			if(FullName.Length>0&&FullName.StartsWith(TempPath)) 
+			// Only the temp copy written by the second constructor is deleted, so a user's own
+			// file picked in the first constructor is never removed, wherever it lies.
+			if(isTempFile&&FullName.Length>0&&FullName.StartsWith(TempPath)) 
 			{
 				try
 				{

@@ -171,7 +171,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
             this.btnCancel.Text = "取消";
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.btnOk.DialogResult = DialogResult.OK;
+            this.btnOk.DialogResult = DialogResult.None;
             this.btnOk.Location = new Point(0x2b, 0x57);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new Size(0x4b, 0x17);

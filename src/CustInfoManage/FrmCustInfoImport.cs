@@ -491,6 +491,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 return;
             }
             InitTW();
+            // No scanner session (the display's colour is too low): nothing to scan with.
+            if (tw == null) return;
             // The flag stops the form being registered as a message filter more than once across
             // repeated scans.
             if (!msgfilter)
@@ -576,7 +578,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
             try
             {
                 InitTW();
-                tw.Select();
+                if (tw != null) tw.Select();
             }
             catch (Exception se)
             {

@@ -222,10 +222,9 @@ namespace Fenbevel.ImageManage.CustInfoManage
                                 File.Delete(strArray[i]);
                                 File.Delete(path);
                             }
-                            // Incremented whether or not the file was still there, to stay in step
-                            // with num.
-                            row["UPCOUNT"] = int.Parse(row["UPCOUNT"].ToString()) + 1;
-                            this.backgroundWorkerUpload.ReportProgress(++num);
+                            // Reported whether or not the file was still there, to stay in step
+                            // with num; the row's count is raised on the UI thread.
+                            this.backgroundWorkerUpload.ReportProgress(++num, row);
                         }
 
                         string[] strArray2 = (string[])this.fullInfoList[row["ROW_ID"].ToString()];
@@ -241,8 +240,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                                 this.cbi.ModifyFullInfo(row["BRANCH_CODE"].ToString(), row["CAPITAL_ACCOUNT"].ToString(), row2["FULL_INFO_FLAG"].ToString(), row2["REMARK"].ToString());
                                 File.Delete(strArray2[i]);
                             }
-                            row["UPCOUNT"] = int.Parse(row["UPCOUNT"].ToString()) + 1;
-                            this.backgroundWorkerUpload.ReportProgress(++num);
+                            this.backgroundWorkerUpload.ReportProgress(++num, row);
                         }
                         // The recursive delete also removes anything left in the folder. Delete
                         // errors are ignored.
@@ -281,6 +279,9 @@ namespace Fenbevel.ImageManage.CustInfoManage
 
         private void backgroundWorkerUpload_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            // The grid is bound to dtList, so the row it shows is changed here, not on the worker.
+            DataRow row = (DataRow)e.UserState;
+            row["UPCOUNT"] = int.Parse(row["UPCOUNT"].ToString()) + 1;
             // ProgressPercentage carries the processed file count, not a percentage.
             this.progressBar1.Value = e.ProgressPercentage;
             this.labUnload.Text = (this.progressBar1.Maximum - this.progressBar1.Value).ToString();

@@ -168,6 +168,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
         public void InitBranchInfo(string branch_code)
         {
             this.branch_code = branch_code;
+            // No client account: the background save then uploads to the branch.
+            this.cap_acc = "";
             unUploadArchives.Clear();
             archivesList.Clear();
 
@@ -256,6 +258,9 @@ namespace Fenbevel.ImageManage.CustInfoManage
 
         public void AddPic(string filename)
         {
+            // The background save walks unUploadArchives; it is left alone until the save ends.
+            if (backgroundWorkerSave.IsBusy)
+                throw new Exception("正在保存,请稍候...");
             if (ImageInfoTypeTree.IsMaxCount)
                 throw new Exception("该类别已经达到最大的上传数量了");
 
@@ -272,9 +277,11 @@ namespace Fenbevel.ImageManage.CustInfoManage
             }
             else
             {
-                FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
-                Image oldimage = Image.FromStream(fs);
-                fs.Close();
+                // A copy made while the stream is open: an image read from a stream needs it
+                // for as long as it is drawn.
+                Image oldimage;
+                using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
+                using (Image img = Image.FromStream(fs)) oldimage = new Bitmap(img);
                 for (int i = 0; i < splits.Length; i++)
                 {
                     EleArchives archive = ImageSplit(oldimage, splits[i]);
@@ -372,8 +379,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 EleArchives archive = (EleArchives)PicBoxView1.Tag;
                 archive.ImageRemark = TsTxtRemark.Text;
                 // Copying stops at the shorter of the configured key items and the archive's key
-                // array.
-                for (int i = 0; i < items.Length && i < archive.PicinfoKey.Length; i++)
+                // array; before any type has shown its key items there are none.
+                for (int i = 0; items != null && i < items.Length && i < archive.PicinfoKey.Length; i++)
                 {
                             archive.PicinfoKey[i] = items[i].InputControlValue;
                 }
@@ -605,6 +612,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
 
         public void DeletePic(bool isShowCheck)
         {
+            if (backgroundWorkerSave.IsBusy)
+                throw new Exception("正在保存,请稍候...");
             EleArchives archive = (EleArchives)PicBoxView1.Tag;
             // Uploaded images are deleted on the server, after confirmation when requested.
             // Pending local ones are only dropped from the upload queue.
@@ -836,9 +845,10 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 // The position is shown 1-based. For example, the first of 5 images shows "1/5".
                 LabPicNumValue.Text = ((int)(currentImage + 1)).ToString() + "/" + archives.Count.ToString();
 
-                // Key values are matched to input items by position.
+                // Key values are matched to input items by position, up to the shorter of the two
+                // as in SavePicInfo.
                 if (items != null)
-                    for (int i = 0; i < archive.PicinfoKey.Length; i++)
+                    for (int i = 0; i < archive.PicinfoKey.Length && i < items.Length; i++)
                     {
                         Control control = items[i].CreateInputControl();
                         items[i].InputControlValue = archive.PicinfoKey[i];

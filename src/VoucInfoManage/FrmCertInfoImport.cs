@@ -465,6 +465,8 @@ namespace Fenbevel.ImageManage.VoucInfoManage
             }
             picViewBox1.InitCertInfo(combCertType.SelectedValue.ToString(), txtCertID.Text, storageType);
             InitTW();
+            // No scanner session (the display's colour is too low): nothing to scan with.
+            if (tw == null) return;
             // msgfilter records the registration, so the filter is added once and EndingScan
             // removes it once.
             if (!msgfilter)
@@ -624,7 +626,7 @@ namespace Fenbevel.ImageManage.VoucInfoManage
             try
             {
                 // Choosing a device needs tw, so the first use creates it.
-                InitTW(); tw.Select();
+                InitTW(); if (tw != null) tw.Select();
             }
             catch (Exception error)
             {

@@ -275,6 +275,10 @@ namespace Fenbevel.ImageManage.Tests
                 Assert.Equal(new[] { "0_" + id + "_01.jpg" }, Directory.GetFiles(folder).Select(Path.GetFileName));
                 using (Image img = Image.FromFile(Path.Combine(folder, "0_" + id + "_01.jpg")))
                     Assert.Equal(new Size(420, 260), img.Size);
+                // Kept locally by a CustBaseInfo that was never set offline, too.
+                EleArchives more = new EleArchives(Ui.Picture(40, 30, Color.Red), ImageInfoType.CustPicImageType, "ZJ");
+                Assert.Equal("00", new CustBaseInfo().CertPlusInfoAdd("0", id, "0", more));
+                Assert.True(File.Exists(Path.Combine(folder, "0_" + id + "_00.png")));
                 Assert.Empty(((DataSet)BaseService.service.ImgManCustBaseInfoCertPicQuery("0", id, ImageInfoType.CustPicImageType)[0]).Tables[0].Rows);
             }
             finally

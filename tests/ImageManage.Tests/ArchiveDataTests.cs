@@ -160,6 +160,11 @@ namespace Fenbevel.ImageManage.Tests
                 string text = Path.GetTempFileName();
                 File.WriteAllText(text, "不是图片");
                 Assert.Equal(text, item.ConvertPicture(text));
+                // Added as it is, the user's own file stays when its archive is finalized, though it lies in the temp folder.
+                EleArchives document = new EleArchives(text, "11", item.BUSINESS_TYPE);
+                Assert.False(document.IsPicture);
+                typeof(EleArchives).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(document, null);
+                Assert.True(File.Exists(text));
             });
         }
 
@@ -210,7 +215,30 @@ namespace Fenbevel.ImageManage.Tests
                 ArchiveKit.Select(box, "12");
                 Assert.Empty(ArchiveKit.Listed(box));
                 Assert.Null(ArchiveKit.Shown(box));
+
+                // The viewer then kept for the branch: what it saves is the branch's, not the customer's.
+                box.InitBranchInfo("0103");
+                ArchiveKit.Select(box, "40");
+                box.AddPic(ArchiveKit.Picture(200, 100));
+                ArchiveKit.Upload(box);
+                Assert.Empty(((DataSet)cbi.CustInfoPicAndKeysSearch("0103", acc, "40")[0]).Tables[0].Rows);
+                Assert.Single(((DataSet)cbi.CustInfoPicAndKeysSearch("0103", "", "40")[0]).Tables[0].Rows);
+
+                // Opened by its index after a type with fewer keys was shown, an image is shown with no error.
+                string index = ((DataSet)cbi.CustInfoPicAndKeysSearch("0103", acc, "21")[0]).Tables[0].Rows[0]["IMAGE_INDEX_NO"].ToString();
+                ArchiveKit.Select(box, "40");
+                box.Init(index);
+                Assert.Equal(new Size(300, 200), ArchiveKit.Shown(box).Size);
+                Assert.Equal(new[] { "资料保存成功,总共上传了1个文档!" }, Ui.Messages);
                 form.Close();
+
+                // The image-only view, where no type has shown its keys, keeps the shown image's remark.
+                FrmSimDis view = new FrmSimDis();
+                view.SetParams(index);
+                view.Show();
+                Ui.Field<PicViewBox>(view, "picViewBox1").SavePicInfo();
+                Assert.Equal("备注21", ((EleArchives)ArchiveKit.Listed(Ui.Field<PicViewBox>(view, "picViewBox1"))[0]).ImageRemark);
+                view.Close();
             });
         }
 
@@ -242,7 +270,11 @@ namespace Fenbevel.ImageManage.Tests
                 Assert.True(((Bitmap)back.Picture).GetPixel(200, 100).G > 200);
                 Assert.True(((Bitmap)back.Picture).GetPixel(200, 200).G < 60);
 
-                ArchiveKit.Upload(box);
+                // While the save runs, nothing is added to its queue.
+                ArchiveKit.AwaitBackground(() => { box.Upload(); box.AddPicSafe(ArchiveKit.Picture(600, 800)); },
+                    Ui.Field<System.ComponentModel.BackgroundWorker>(box, "backgroundWorkerSave"));
+                Assert.Contains("正在保存,请稍候...", Ui.Messages);
+                Assert.False(box.HasUnUpload);
                 Assert.Contains("资料保存成功,总共上传了2个文档!", Ui.Messages);
                 CustBaseInfo cbi = new CustBaseInfo();
                 foreach (string type in new[] { "22", "23" })

@@ -139,6 +139,15 @@ namespace Fenbevel.ImageManage.Tests
                 Ui.Field<TextBox>(entry, "TxtfName").Text = xls;
                 Ui.Call(entry, "BtnAddList_Click", null, EventArgs.Empty);
                 tabs.SelectedIndex = 0;
+                // The new-customer dialog's OK button leaves it open while a field is empty.
+                FrmAddCust blank = new FrmAddCust();
+                blank.SetParams("0103", added);
+                blank.Show();
+                Ui.Field<ComboBox>(blank, "CbxClientType").SelectedIndex = -1;
+                Ui.Field<Button>(blank, "btnOk").PerformClick();
+                Assert.Contains("客户类型不能为空", Ui.Messages);
+                Assert.Equal(DialogResult.None, blank.DialogResult);
+                blank.Close();
                 account.Text = added;
                 Ui.Call(entry, "BtnAddList_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { first, typed, "91000011", "91000012", added },

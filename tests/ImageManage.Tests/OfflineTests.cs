@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -198,11 +199,14 @@ namespace Fenbevel.ImageManage.Tests
                     Assert.Equal("此时不能上传，请在" + later + "上传!", Ui.Messages.Last());
                     Assert.Equal(0, ServerImages(Accounts[0]));
 
-                    // Inside it, both customers go.
+                    // Inside it, both customers go; the bound list changes on the UI thread only.
+                    List<int> threads = new List<int>();
+                    list.ColumnChanged += delegate { lock (threads) threads.Add(Thread.CurrentThread.ManagedThreadId); };
                     SetParam(1012, DateTime.Now.AddHours(-1).ToString("HH:mm") + "~" + DateTime.Now.AddHours(1).ToString("HH:mm"));
                     Ui.Field<Button>(upload, "btnUpload").PerformClick();
                     Assert.True(Ui.Pump(() => Ui.Messages.Contains("上传完成!"), 30000), string.Join("|", Ui.Messages));
                     Assert.Equal(0, list.Rows.Count);
+                    Assert.Equal(Enumerable.Repeat(Thread.CurrentThread.ManagedThreadId, 6), threads);
                     main.Close();
                 });
 
