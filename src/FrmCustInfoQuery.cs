@@ -382,6 +382,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 {
                     commSearch1.RefreshData();
                 }
+                frm.Dispose();
             }
             catch (Exception ex)
             {
@@ -444,6 +445,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                     commSearch1.RefreshData();
                     ClientInfo.ShowInfo("批量复核成功!");
                 }
+                dialog.Dispose();
             }
             catch(Exception ex)
             {

@@ -59,6 +59,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
 			set
 			{
 				data.Tables[0].Rows[0]["dirpath"]=value;
+				//目录改了，须重新登陆
+				islogin=false;
 			}
 		}
 

@@ -4,6 +4,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
     {
         protected override void Dispose(bool disposing)
         {
+            // A scan still open when the form closes leaves no filter on the closed form.
+            if (disposing && msgfilter) System.Windows.Forms.Application.RemoveMessageFilter(this);
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -619,7 +621,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
             // 
             // openFileDialog1
             // 
-            this.openFileDialog1.Filter = "全部文件(*.*)|*.*|Bitmap文件(*.bmp)|*.bmp|TIFF文件(*.tif)|*.tiff|JPEG文件(*.jpg)|*.jpg|PNG文件(*.png)|*.png|GIF文件(*.gif)|*.gif";
+            this.openFileDialog1.Filter = "全部文件(*.*)|*.*|Bitmap文件(*.bmp)|*.bmp|TIFF文件(*.tif)|*.tif;*.tiff|JPEG文件(*.jpg)|*.jpg|PNG文件(*.png)|*.png|GIF文件(*.gif)|*.gif";
             this.openFileDialog1.Title = "打开图片";
             // 
             // FrmCustInfoImport

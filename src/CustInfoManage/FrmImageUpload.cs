@@ -300,6 +300,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 if (e.Error != null)
                 {
                     ClientInfo.ShowError(e.Error.Message);
+                    this.btnUpload.Text = "开始上传";
                 }
                 else
                 {

@@ -360,6 +360,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
             // The part is written as BMP and then converted by the target category's
             // ConvertPicture, which returns the file name of the result.
             bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+            g.Dispose();
+            bitmap.Dispose();
 
             ImageInfoTypeItem item = imgtype.GetImageInfoTypeItem(itemsplit.SPLIT_INFO_TYPE);
             string filename = item.ConvertPicture(ms);
@@ -985,7 +987,11 @@ namespace Fenbevel.ImageManage.CustInfoManage
         //显示更改后的图片
         private void ShowNewImage(Image originalImage)
         {
+            Image shown = PicBoxView1.Image;
             PicBoxView1.Image = originalImage;
+            // A view made by a rotate, flip or zoom is released once replaced; the archive's own
+            // picture is kept.
+            if (shown != null && shown != originalImage && shown != ((EleArchives)PicBoxView1.Tag).Picture) shown.Dispose();
             if (originalImage != null)
             {
                 PicBoxView1.Width = PicBoxView1.Image.Width;
@@ -1319,6 +1325,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                                     destRect, //目标位置
                                     srcRect, //源图象的矩形区域
                                     GraphicsUnit.Pixel); //度量单位
+                        g.Dispose();
 
                         MemoryStream ms = new MemoryStream();
                         bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);

@@ -21,6 +21,8 @@ namespace Fenbevel.ImageManage.VoucInfoManage
         {
             if( disposing )
             {
+                // A scan still open when the form closes leaves no filter on the closed form.
+                if(msgfilter) Application.RemoveMessageFilter(this);
                 if(components != null)
                 {
                     components.Dispose();
@@ -200,7 +202,7 @@ namespace Fenbevel.ImageManage.VoucInfoManage
             // 
             // openFileDialog1
             // 
-            this.openFileDialog1.Filter = "全部文件(*.*)|*.*|Bitmap文件(*.bmp)|*.bmp|TIFF文件(*.tif)|*.tiff|JPEG文件(*.jpg)|*" +
+            this.openFileDialog1.Filter = "全部文件(*.*)|*.*|Bitmap文件(*.bmp)|*.bmp|TIFF文件(*.tif)|*.tif;*.tiff|JPEG文件(*.jpg)|*" +
                 ".jpg|PNG文件(*.png)|*.png|GIF文件(*.gif)|*.gif";
             this.openFileDialog1.Title = "打开图片";
             // 
