@@ -320,8 +320,6 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 }
                 string[] branch_codes = new string[katelist.Count];
                 string[] capital_accounts = new string[katelist.Count];
-                // customer_codes is sized like the other arrays but never filled or passed on.
-                string[] customer_codes = new string[katelist.Count];
                 for (int i = 0; i < katelist.Count; i++)
                 {
                     DataRowView drv = (DataRowView)dgv.Rows[int.Parse(katelist[i].ToString())].DataBoundItem;

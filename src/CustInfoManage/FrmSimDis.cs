@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Fenbevel.Services;
+using Fenbevel.ImageManage.InfoType;
 
 namespace Fenbevel.ImageManage.CustInfoManage
 {
@@ -12,7 +13,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
             InitializeComponent();
             // Binds the client type list before any SetParams call, so that the SelectedValue
             // assignment there has items to match against.
-            DataDictoinaryBuilder.Build().DataBind("8252", CbxClientType);
+            DataDictoinaryBuilder.Build().DataBind(ImageInfoType.BusinessCategory, CbxClientType);
         }
 
         /// <summary>

@@ -106,7 +106,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
         private bool isedit = false;
 
         //类别根目录的配置
-        private string rootInfoType = "0";
+        private string rootInfoType = ImageInfoType.RootInfoType;
 
         private bool isdrag = false;
 
@@ -202,8 +202,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
 
             // With no certificate number, the server is not queried and the image list is left as
             // it is.
-            isexit = certId.Length <= 0;
-            if (!isexit)
+            if (certId.Length > 0)
             {
                 //客户信息图片
                 object[] ret = cbi.CertInfoPicAndKeysSearch(certType, certId, storageType);
@@ -623,7 +622,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
             {
                 if (isShowCheck)
                 {
-                    if( ((DialogResult) MessageBox.Show("确实要删除该文件吗?", "询问", MessageBoxButtons.OKCancel, MessageBoxIcon.Question)).Equals(DialogResult.Cancel) )
+                    if( MessageBox.Show("确实要删除该文件吗?", "询问", MessageBoxButtons.OKCancel, MessageBoxIcon.Question).Equals(DialogResult.Cancel) )
                         return;
                 }
                 if (iscertPic)
@@ -646,7 +645,6 @@ namespace Fenbevel.ImageManage.CustInfoManage
             try
             {
                 SavePicInfo();
-                TreeView tree = (TreeView)sender;
                 string infotype = e.Node.Tag.ToString();
                 string business_type = imgtype.GetImageInfoTypeItem(infotype).BUSINESS_TYPE;
                 InfoTypeChanged(infotype);
@@ -845,7 +843,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 PicBoxView1.Width = PicBoxView1.Image.Width;
 
                 // The position is shown 1-based. For example, the first of 5 images shows "1/5".
-                LabPicNumValue.Text = ((int)(currentImage + 1)).ToString() + "/" + archives.Count.ToString();
+                LabPicNumValue.Text = (currentImage + 1).ToString() + "/" + archives.Count.ToString();
 
                 // Key values are matched to input items by position, up to the shorter of the two
                 // as in SavePicInfo.
@@ -1344,7 +1342,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
 
                         // The cropped result is already stored and shown while the question is
                         // asked. Cancel puts the saved data, size and picture back and redraws.
-                        if (((DialogResult)MessageBox.Show("确定要这样裁减吗?", "询问", MessageBoxButtons.OKCancel, MessageBoxIcon.Question)).Equals(DialogResult.Cancel))
+                        if (MessageBox.Show("确定要这样裁减吗?", "询问", MessageBoxButtons.OKCancel, MessageBoxIcon.Question).Equals(DialogResult.Cancel))
                         {
                             archive.data = olddata;
                             archive.ImageSize = oldsize;

@@ -774,8 +774,7 @@ namespace Fenbevel.ImageManage.LorveRel
         private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             try{
-                DataTable dt=ImageInterFace.GetImage( cap_acc, "");
-                e.Result=dt;
+                e.Result=ImageInterFace.GetImage( cap_acc, "");
             }
             catch(Exception ex){
                 // Once closing has asked for cancellation, a failure is dropped rather than
@@ -826,8 +825,7 @@ namespace Fenbevel.ImageManage.LorveRel
         {
             try
             {
-                DataTable dt = ImageInterFace.GetimageAuditInfo(cap_acc);
-                e.Result = dt;
+                e.Result = ImageInterFace.GetimageAuditInfo(cap_acc);
             }
             catch (Exception ex)
             {

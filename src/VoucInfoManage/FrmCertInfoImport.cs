@@ -367,8 +367,7 @@ namespace Fenbevel.ImageManage.VoucInfoManage
                 // cached instead, so binding still has an item.
                 if (tableCertType == null)
                 {
-                    ParamsConf fsc = new ParamsConf();
-                    tableCertType = fsc.GetTable("CertType");
+                    tableCertType = new ParamsConf().GetTable("CertType");
 
                     if (tableCertType == null)
                     {
