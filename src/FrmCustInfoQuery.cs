@@ -306,23 +306,23 @@ namespace Fenbevel.ImageManage.CustInfoManage
         {
             try
             {
-                DataGridViewSelectedCellCollection sells = dgv.SelectedCells;
-                ArrayList katelist = new ArrayList();
+                DataGridViewSelectedCellCollection selectedCells = dgv.SelectedCells;
+                ArrayList rowIndexes = new ArrayList();
                 // The current row goes first, then every other row touched by a selected cell,
                 // each row index only once, so selecting three cells in one row yields a single
                 // customer.
                 if(dgv.CurrentRow!=null)
-                    katelist.Add(dgv.CurrentRow.Index);
-                for (int x = 0; x < sells.Count; x++ )
+                    rowIndexes.Add(dgv.CurrentRow.Index);
+                for (int x = 0; x < selectedCells.Count; x++ )
                 {
-                    if(!katelist.Contains(sells[x].RowIndex))
-                        katelist.Add(sells[x].RowIndex);
+                    if(!rowIndexes.Contains(selectedCells[x].RowIndex))
+                        rowIndexes.Add(selectedCells[x].RowIndex);
                 }
-                string[] branch_codes = new string[katelist.Count];
-                string[] capital_accounts = new string[katelist.Count];
-                for (int i = 0; i < katelist.Count; i++)
+                string[] branch_codes = new string[rowIndexes.Count];
+                string[] capital_accounts = new string[rowIndexes.Count];
+                for (int i = 0; i < rowIndexes.Count; i++)
                 {
-                    DataRowView drv = (DataRowView)dgv.Rows[int.Parse(katelist[i].ToString())].DataBoundItem;
+                    DataRowView drv = (DataRowView)dgv.Rows[int.Parse(rowIndexes[i].ToString())].DataBoundItem;
                     branch_codes[i] = drv["branch_code"].ToString();
                     capital_accounts[i] = drv["capital_account"].ToString();
                 }
@@ -414,13 +414,13 @@ namespace Fenbevel.ImageManage.CustInfoManage
                     Random ran = new Random();
                     for (int i = 0; i < rndnums.Length; i++)
                     {
-                        int num = ran.Next(rscount);
+                        int rowIndex = ran.Next(rscount);
                         //如果已存在将索引设为-1
                         for (int n = 0; n < i; n++)
                         {
-                            if (num == rndnums[n])
+                            if (rowIndex == rndnums[n])
                             {
-                                num = -1;
+                                rowIndex = -1;
                                 // The decrement is undone by the loop increment, so i points at
                                 // the same slot on the next pass and that slot stays unfilled
                                 // until a fresh index comes up.
@@ -428,11 +428,11 @@ namespace Fenbevel.ImageManage.CustInfoManage
                                 break;
                             }
                         }
-                        if (num >= 0)
+                        if (rowIndex >= 0)
                         {
-                            rndnums[i] = num;
-                            branchcodes[i]=dtab.Rows[num]["branch_code"].ToString();
-                            capitalaccounts[i] = dtab.Rows[num]["capital_account"].ToString();
+                            rndnums[i] = rowIndex;
+                            branchcodes[i]=dtab.Rows[rowIndex]["branch_code"].ToString();
+                            capitalaccounts[i] = dtab.Rows[rowIndex]["capital_account"].ToString();
                         }
                     }
                     //提交验证

@@ -101,9 +101,9 @@ namespace Fenbevel.ImageManage.CustInfoCheck
 					haveError=true;
 					return;
 				}
-				int t=int.Parse(this.labCount.Text);
+				int allCount=int.Parse(this.labCount.Text);
 				// Integer math rounds down: 250 records at 3% gives 750/100 = 7.
-				rndCount=t*int.Parse(this.comScale.Text.Substring(0,this.comScale.Text.Length-1))/100;
+				rndCount=allCount*int.Parse(this.comScale.Text.Substring(0,this.comScale.Text.Length-1))/100;
 				if(rndCount<1)
 				{
 					ClientInfo.ShowError("比例太小！");
@@ -125,7 +125,7 @@ namespace Fenbevel.ImageManage.CustInfoCheck
 			this.Close();
 		}
 
-		private void FrmRndDataDialog_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		private void FrmRndCheckDialog_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			// btnOk_Click sets OK only once its check passes (Mono closes as soon as OK is set).
 			if(this.DialogResult.Equals(DialogResult.OK) && haveError)
@@ -264,7 +264,7 @@ namespace Fenbevel.ImageManage.CustInfoCheck
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "随机抽样复核";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmRndDataDialog_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmRndCheckDialog_FormClosing);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 

@@ -84,8 +84,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
 		{
 			if(DirPath.Length==0)
 			{
-			   FrmDirPathSet ddd=new FrmDirPathSet();
-			   ddd.ShowDialog();
+			   FrmDirPathSet frm=new FrmDirPathSet();
+			   frm.ShowDialog();
 			   // Checked again after the dialog closes; still empty means the user set nothing,
 			   // and an exception is raised.
 			   if(DirPath.Length==0)

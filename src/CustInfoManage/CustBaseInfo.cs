@@ -342,11 +342,11 @@ namespace Fenbevel.ImageManage.CustInfoManage
                             Fenbevel.ImageManage.InfoType.ImageInfoType.CustPicImageType, busiType);
                         // The text between "certId_" and the last dot is the two-digit suffix,
                         // used as the row's key; e.g. "01_123_05.jpg" gives "05".
-                        int fileExtLen = certId.Length + 1;
+                        int prefixLen = certId.Length + 1;
                         int certIdIndex = imageList[i].IndexOf(certId + "_"); 
                         int dotIndex = imageList[i].LastIndexOf(".");
                         DataSet objset = archives.ConvertToDataSet(
-                          imageList[i].Substring(certIdIndex + fileExtLen, dotIndex - certIdIndex - fileExtLen));
+                          imageList[i].Substring(certIdIndex + prefixLen, dotIndex - certIdIndex - prefixLen));
                         if (i == 0) dset = objset; else dset.Merge(objset);
                         KeyImage[i] = File.ReadAllBytes(imageList[i]);
                     }

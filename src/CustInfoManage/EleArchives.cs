@@ -71,8 +71,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
 				// FullName is set only for non-pictures, so the finalizer has nothing to delete
 				// for images.
 				FullName=f.FullName;
-				SHFileInfo fidd= new SHFileInfo();
-				Picture=fidd.GetIcon(f.FullName,SHGFI.SHGFI_LARGEICON).ToBitmap();
+				SHFileInfo shellInfo= new SHFileInfo();
+				Picture=shellInfo.GetIcon(f.FullName,SHGFI.SHGFI_LARGEICON).ToBitmap();
 			}
 		
 			InfoType.ImageFindKeyInputConfig c=new InfoType.ImageFindKeyInputConfig();
@@ -123,8 +123,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
 					fs.Write(data,0,data.Length);
 					fs.Close();
 
-					SHFileInfo fidd= new SHFileInfo();
-					Picture=fidd.GetIcon(f.FullName,SHGFI.SHGFI_LARGEICON).ToBitmap();
+					SHFileInfo shellInfo= new SHFileInfo();
+					Picture=shellInfo.GetIcon(f.FullName,SHGFI.SHGFI_LARGEICON).ToBitmap();
 				}
 			}
 			else

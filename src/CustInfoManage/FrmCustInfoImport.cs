@@ -21,7 +21,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
         /// </summary>
         private IContainer components = null;
         /// <summary>
-        /// Next key for cust_date and the ROW_ID column. It only ever increments, so a key is never
+        /// Next key for cust_data and the ROW_ID column. It only ever increments, so a key is never
         /// reused, even after a row is removed from the list.
         /// </summary>
         private int row_id = 0;
@@ -39,7 +39,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
         /// Maps ROW_ID (as a string) to that customer's detail table. Every lookup reads Rows[0] of
         /// that table.
         /// </summary>
-        private System.Collections.Hashtable cust_date=null;
+        private System.Collections.Hashtable cust_data=null;
         private DataTable ListTable = null;
         private ImageInfoType imgtype = null;
         private CustBaseInfo cbi = null;
@@ -50,7 +50,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
             try
             {
                 this.DgvCustList.AutoGenerateColumns = false;
-                cust_date = new System.Collections.Hashtable();
+                cust_data = new System.Collections.Hashtable();
                 ListTable = new System.Data.DataTable();
                 ListTable.Columns.Add("BRANCH_CODE");
                 ListTable.Columns.Add("CUST_NAME");
@@ -98,7 +98,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 DataTable _tmp_datatable = this.cbi.CustBaseInfoSearch(branch_code[i], capital_account[i],"1");
                 if (_tmp_datatable.Rows.Count > 0)
                 {
-                    cust_date.Add(row_id.ToString(), _tmp_datatable);
+                    cust_data.Add(row_id.ToString(), _tmp_datatable);
                     ListTable.Rows.Add(new object[] { branch_code[i], _tmp_datatable.Rows[0]["client_name"].ToString(), capital_account[i], row_id++ });
                 }
                 else
@@ -208,7 +208,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                         DataTable _tmp_datatable = this.cbi.CustBaseInfoSearch(_array_branch[i], _array_capital[i],"1");
                         if (_tmp_datatable.Rows.Count > 0)
                         {
-                            cust_date.Add(row_id.ToString(), _tmp_datatable);
+                            cust_data.Add(row_id.ToString(), _tmp_datatable);
                             ListTable.Rows.Add(new object[] { _array_branch[i], _tmp_datatable.Rows[0]["client_name"].ToString(),_array_capital[i], row_id++ });
                         }
                         else if(CustBaseInfo.UnExistsCanUpload)
@@ -222,7 +222,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                                     _tmp_datatable = f.CustDataTable;
                                     if (_tmp_datatable.Rows.Count > 0)
                                     {
-                                        cust_date.Add(row_id.ToString(), _tmp_datatable);
+                                        cust_data.Add(row_id.ToString(), _tmp_datatable);
                                         ListTable.Rows.Add(new object[] { _array_branch[i], _tmp_datatable.Rows[0]["client_name"].ToString(), _array_capital[i], row_id++ });
                                     }
                                 }
@@ -290,7 +290,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 // incomplete.
                 if (CustBaseInfo.IsFullTip && cur_row_id >= 0 && this.picViewBox1.GetUnFullNode() == null)
                 {
-                    if (((DataTable)this.cust_date[cur_row_id.ToString()]).Rows[0]["full_info_flag"].ToString().Equals("0"))
+                    if (((DataTable)this.cust_data[cur_row_id.ToString()]).Rows[0]["full_info_flag"].ToString().Equals("0"))
                     {
                         DialogResult dr = MessageBox.Show("该客户资料已完整，是否修改完整性标志？", "询问", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (dr.Equals(DialogResult.Yes))
@@ -312,23 +312,23 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 if (this.cur_row_id == int.Parse(drv["ROW_ID"].ToString())) return;
                 this.cur_row_id = int.Parse(drv["ROW_ID"].ToString());
                 cur_datagrid_row_id = DgvCustList.CurrentRow.Index;
-                DataTable _tmp_date = (DataTable)this.cust_date[this.cur_row_id.ToString()];
-                string branch_code = _tmp_date.Rows[0]["branch_code"].ToString();
-                string capital_account = _tmp_date.Rows[0]["capital_account"].ToString();
-                string client_type = _tmp_date.Rows[0]["client_type"].ToString();
+                DataTable _tmp_data = (DataTable)this.cust_data[this.cur_row_id.ToString()];
+                string branch_code = _tmp_data.Rows[0]["branch_code"].ToString();
+                string capital_account = _tmp_data.Rows[0]["capital_account"].ToString();
+                string client_type = _tmp_data.Rows[0]["client_type"].ToString();
                 this.TbxCapitalAcc.Text = capital_account;
-                this.TxtBranchName.Text = _tmp_date.Rows[0]["branch_abbrev"].ToString();
-                this.TbxClientName.Text = _tmp_date.Rows[0]["client_name"].ToString();
-                this.RadBtn1.Checked = _tmp_date.Rows[0]["full_info_flag"].ToString().Equals("1");
+                this.TxtBranchName.Text = _tmp_data.Rows[0]["branch_abbrev"].ToString();
+                this.TbxClientName.Text = _tmp_data.Rows[0]["client_name"].ToString();
+                this.RadBtn1.Checked = _tmp_data.Rows[0]["full_info_flag"].ToString().Equals("1");
                 this.RadBtn2.Checked = !this.RadBtn1.Checked;
-                this.tbxCustRM.Text = _tmp_date.Rows[0]["remark"].ToString();
+                this.tbxCustRM.Text = _tmp_data.Rows[0]["remark"].ToString();
                 this.BtnFull.Enabled = true;
                 this.BtnView.Enabled = true;
                 this.BtnScan.Enabled = true;
                 this.BtnUpload.Enabled = true;
                 long last_check_pic = 0;
                 // A missing or non-numeric value leaves last_check_pic at 0.
-                long.TryParse(_tmp_date.Rows[0]["last_check_pic"].ToString(), out last_check_pic);
+                long.TryParse(_tmp_data.Rows[0]["last_check_pic"].ToString(), out last_check_pic);
                 // CbxClientType_SelectedIndexChanged casts these back in this order and with these
                 // types: string, string, long.
                 this.CbxClientType.Tag = new object[] { branch_code, capital_account, last_check_pic };
@@ -438,8 +438,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
             {
                 if (!isAdd) this.TxtFileName.Text = "";
                 this.RadBtn2.Checked = true;
-                DataTable _tmp_date = (DataTable)this.cust_date[this.cur_row_id.ToString()];
-                _tmp_date.Rows[0]["full_info_flag"] = "0";
+                DataTable _tmp_data = (DataTable)this.cust_data[this.cur_row_id.ToString()];
+                _tmp_data.Rows[0]["full_info_flag"] = "0";
             }
             catch (Exception _e)
             {
@@ -630,12 +630,12 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 {
                     // "1" means complete and "0" means incomplete, matching the full_info_flag
                     // values read elsewhere.
-                    string type = this.RadBtn1.Checked ? "1" : "0";
-                    DataTable dt = (DataTable)this.cust_date[this.cur_row_id.ToString()];
-                    this.cbi.ModifyFullInfo(dt.Rows[0]["branch_code"].ToString(), dt.Rows[0]["capital_account"].ToString(), type, tbxCustRM.Text);
+                    string full_flag = this.RadBtn1.Checked ? "1" : "0";
+                    DataTable dt = (DataTable)this.cust_data[this.cur_row_id.ToString()];
+                    this.cbi.ModifyFullInfo(dt.Rows[0]["branch_code"].ToString(), dt.Rows[0]["capital_account"].ToString(), full_flag, tbxCustRM.Text);
                     // The cached flag is changed only after ModifyFullInfo returns without
                     // throwing.
-                    dt.Rows[0]["full_info_flag"] = type;
+                    dt.Rows[0]["full_info_flag"] = full_flag;
                     ClientInfo.ShowInfo("修改客户完整性标志成功！");
                 }
             }
@@ -674,9 +674,9 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 }
                 if (CustBaseInfo.IsFullTip && cur_row_id >= 0 && this.picViewBox1.GetUnFullNode() == null)
                 {
-                    DataTable _tmp_date = (DataTable)this.cust_date[this.cur_row_id.ToString()];
+                    DataTable _tmp_data = (DataTable)this.cust_data[this.cur_row_id.ToString()];
 
-                    if (_tmp_date.Rows[0]["full_info_flag"].ToString().Equals("0"))
+                    if (_tmp_data.Rows[0]["full_info_flag"].ToString().Equals("0"))
                     {
                         DialogResult dr = MessageBox.Show("该客户资料已完整，是否修改完整性标志？", "询问", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (dr.Equals(DialogResult.Yes))

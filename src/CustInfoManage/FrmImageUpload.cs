@@ -65,41 +65,41 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 this.dtList.Columns.Add("ROW_ID", typeof(int));
                 this.DgvCustList.AutoGenerateColumns = false;
                 this.DgvCustList.DataSource = this.dtList;
-                int num = 0;
-                int num2 = 0;
+                int total = 0;
+                int rowId = 0;
                 CacheDirPath path = new CacheDirPath();
                 // The cache is laid out as filepath\branch\account. Only these two folder levels
                 // are walked; image files are searched in all subfolders below the account folder.
                 this.filepath = path.GetDirPathAndLogin();
                 if (Directory.Exists(this.filepath))
                 {
-                    foreach (string str in Directory.GetDirectories(this.filepath))
+                    foreach (string branchDir in Directory.GetDirectories(this.filepath))
                     {
-                        foreach (string str2 in Directory.GetDirectories(str))
+                        foreach (string accountDir in Directory.GetDirectories(branchDir))
                         {
-                            string[] files = Directory.GetFiles(str2, "*" + DataCache.GetExt(DataCachePolic.ModifyLocalCacheType), SearchOption.AllDirectories);
-                            string[] strArray3 = Directory.GetFiles(str2, CustBaseInfo.ModifyFullInfo_Filename, SearchOption.TopDirectoryOnly);
+                            string[] files = Directory.GetFiles(accountDir, "*" + DataCache.GetExt(DataCachePolic.ModifyLocalCacheType), SearchOption.AllDirectories);
+                            string[] fullInfoFiles = Directory.GetFiles(accountDir, CustBaseInfo.ModifyFullInfo_Filename, SearchOption.TopDirectoryOnly);
                             // Account folders with nothing pending get no row and add nothing to
                             // the total.
-                            if ((files.Length > 0) || (strArray3.Length > 0))
+                            if ((files.Length > 0) || (fullInfoFiles.Length > 0))
                             {
-                                num2++;
+                                rowId++;
                                 // With filepath "C:\cache\" and account folder
                                 // "C:\cache\0101\123456", the row gets branch "0101" and account
                                 // "123456".
-                                this.dtList.Rows.Add(new object[] { str.Substring(this.filepath.Length), "", str2.Substring(str.Length + 1), files.Length + strArray3.Length, 0, num2 });
-                                num += files.Length + strArray3.Length;
-                                this.fileList.Add(num2.ToString(), files);
-                                this.fullInfoList.Add(num2.ToString(), strArray3);
+                                this.dtList.Rows.Add(new object[] { branchDir.Substring(this.filepath.Length), "", accountDir.Substring(branchDir.Length + 1), files.Length + fullInfoFiles.Length, 0, rowId });
+                                total += files.Length + fullInfoFiles.Length;
+                                this.fileList.Add(rowId.ToString(), files);
+                                this.fullInfoList.Add(rowId.ToString(), fullInfoFiles);
                             }
                         }
                     }
                 }
                 // Maximum is the total file count. DoWork reports a running count, so Value equals
                 // the number of files processed.
-                this.progressBar1.Maximum = num;
-                this.labTotal.Text = num.ToString();
-                this.labUnload.Text = num.ToString();
+                this.progressBar1.Maximum = total;
+                this.labTotal.Text = total.ToString();
+                this.labUnload.Text = total.ToString();
             }
             catch (Exception exception)
             {
@@ -122,14 +122,14 @@ namespace Fenbevel.ImageManage.CustInfoManage
             }
             try
             {
-                string str = DateTime.Now.ToString("HH:mm");
-                foreach (string str2 in timset.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                string now = DateTime.Now.ToString("HH:mm");
+                foreach (string window in timset.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    string[] strArray2 = str2.Split(new char[] { '~' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] bounds = window.Split(new char[] { '~' }, StringSplitOptions.RemoveEmptyEntries);
                     // Times are compared as "HH:mm" strings with both bounds excluded, e.g.
                     // "12:00~13:30,20:00~23:59". A window that crosses midnight, such as
                     // "22:00~06:00", never matches.
-                    if ((str.CompareTo(strArray2[0]) > 0) && (str.CompareTo(strArray2[1]) < 0))
+                    if ((now.CompareTo(bounds[0]) > 0) && (now.CompareTo(bounds[1]) < 0))
                     {
                         return true;
                     }
@@ -179,7 +179,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
             {
                 try
                 {
-                    int num = 0;
+                    int processed = 0;
                     for (int j = 0; j < this.dtList.Rows.Count; j++)
                     {
                         if (this.backgroundWorkerUpload.CancellationPending)
@@ -187,8 +187,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
                             break;
                         }
                         DataRow row = this.dtList.Rows[j];
-                        string[] strArray = (string[]) this.fileList[row["ROW_ID"].ToString()];
-                        for (int i = 0; i < strArray.Length; i++)
+                        string[] imageFiles = (string[]) this.fileList[row["ROW_ID"].ToString()];
+                        for (int i = 0; i < imageFiles.Length; i++)
                         {
                             if (this.backgroundWorkerUpload.CancellationPending)
                             {
@@ -197,13 +197,13 @@ namespace Fenbevel.ImageManage.CustInfoManage
 
                             // A file that is gone since the scan is skipped but still counted, so
                             // progress can reach Maximum.
-                            if (File.Exists(strArray[i]))
+                            if (File.Exists(imageFiles[i]))
                             {
                                 // The cache file holds only metadata. The payload sits beside it,
                                 // with the cache extension replaced by archives.FileExt.
-                                DataSet set = DataSetType.ReadBinaryFile(strArray[i]);
-                                EleArchives archives = new EleArchives(set.Tables[0].Rows[0], new byte[0]);
-                                string path = strArray[i].Substring(0, strArray[i].Length - DataCache.GetExt(DataCachePolic.ModifyLocalCacheType).Length) + archives.FileExt;
+                                DataSet dset = DataSetType.ReadBinaryFile(imageFiles[i]);
+                                EleArchives archives = new EleArchives(dset.Tables[0].Rows[0], new byte[0]);
+                                string path = imageFiles[i].Substring(0, imageFiles[i].Length - DataCache.GetExt(DataCachePolic.ModifyLocalCacheType).Length) + archives.FileExt;
                                 byte[] buffer = File.ReadAllBytes(path);
                                 // Payloads are expected to be zipped when this flag is set. If
                                 // unzipping fails, the bytes are sent as read.
@@ -219,28 +219,28 @@ namespace Fenbevel.ImageManage.CustInfoManage
                                 }
                                 // The cached pair is deleted only once the server has it.
                                 this.cbi.CustPlusInfoAdd(row["BRANCH_CODE"].ToString(), row["CAPITAL_ACCOUNT"].ToString(), archives.InfoType, archives.ImageRemark, archives.PicinfoKey, buffer, archives.FileExt, archives.ImageSize.ToString());
-                                File.Delete(strArray[i]);
+                                File.Delete(imageFiles[i]);
                                 File.Delete(path);
                             }
                             // Reported whether or not the file was still there, to stay in step
-                            // with num; the row's count is raised on the UI thread.
-                            this.backgroundWorkerUpload.ReportProgress(++num, row);
+                            // with the running count; the row's count is raised on the UI thread.
+                            this.backgroundWorkerUpload.ReportProgress(++processed, row);
                         }
 
-                        string[] strArray2 = (string[])this.fullInfoList[row["ROW_ID"].ToString()];
-                        for (int i = 0; i < strArray2.Length; i++)
+                        string[] fullInfoFiles = (string[])this.fullInfoList[row["ROW_ID"].ToString()];
+                        for (int i = 0; i < fullInfoFiles.Length; i++)
                         {
                             if (this.backgroundWorkerUpload.CancellationPending)
                             {
                                 break;
                             }
-                            if (File.Exists(strArray2[i]))
+                            if (File.Exists(fullInfoFiles[i]))
                             {
-                                DataRow row2 = DataSetType.ReadCodeFile(strArray2[i]).Tables[0].Rows[0];
-                                this.cbi.ModifyFullInfo(row["BRANCH_CODE"].ToString(), row["CAPITAL_ACCOUNT"].ToString(), row2["FULL_INFO_FLAG"].ToString(), row2["REMARK"].ToString());
-                                File.Delete(strArray2[i]);
+                                DataRow fullInfo = DataSetType.ReadCodeFile(fullInfoFiles[i]).Tables[0].Rows[0];
+                                this.cbi.ModifyFullInfo(row["BRANCH_CODE"].ToString(), row["CAPITAL_ACCOUNT"].ToString(), fullInfo["FULL_INFO_FLAG"].ToString(), fullInfo["REMARK"].ToString());
+                                File.Delete(fullInfoFiles[i]);
                             }
-                            this.backgroundWorkerUpload.ReportProgress(++num, row);
+                            this.backgroundWorkerUpload.ReportProgress(++processed, row);
                         }
                         // The recursive delete also removes anything left in the folder. Delete
                         // errors are ignored.
@@ -320,15 +320,15 @@ namespace Fenbevel.ImageManage.CustInfoManage
             try
             {
                 DataRowView currentRow = (DataRowView)this.DgvCustList.CurrentRow.DataBoundItem;
-                string[] strArray = new string[] { currentRow["BRANCH_CODE"].ToString() };
-                string[] strArray2 = new string[] { currentRow["CAPITAL_ACCOUNT"].ToString() };
-                FrmCustInfoImport import = new FrmCustInfoImport();
-                if (import.Enabled)
+                string[] branch_codes = new string[] { currentRow["BRANCH_CODE"].ToString() };
+                string[] capital_accounts = new string[] { currentRow["CAPITAL_ACCOUNT"].ToString() };
+                FrmCustInfoImport frm = new FrmCustInfoImport();
+                if (frm.Enabled)
                 {
-                    import.SetParams("1", ImageInfoType.RootInfoType);
-                    import.SetParams(strArray, strArray2);
-                    import.MdiParent = base.MdiParent;
-                    import.Show();
+                    frm.SetParams("1", ImageInfoType.RootInfoType);
+                    frm.SetParams(branch_codes, capital_accounts);
+                    frm.MdiParent = base.MdiParent;
+                    frm.Show();
                 }
             }
             catch (Exception exception)
@@ -359,8 +359,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
 
         private void InitializeComponent()
         {
-            DataGridViewCellStyle style = new DataGridViewCellStyle();
-            DataGridViewCellStyle style2 = new DataGridViewCellStyle();
+            DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
+            DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
             this.statusStrip1 = new StatusStrip();
             this.toolStripStatusLabel1 = new ToolStripStatusLabel();
             this.labTotal = new ToolStripStatusLabel();
@@ -438,18 +438,18 @@ namespace Fenbevel.ImageManage.CustInfoManage
             this.DgvCustList.AllowUserToAddRows = false;
             this.DgvCustList.AllowUserToDeleteRows = false;
             this.DgvCustList.AllowUserToResizeRows = false;
-            style.BackColor = System.Drawing.Color.FromArgb(0xf4, 0xf4, 0xf4);
-            this.DgvCustList.AlternatingRowsDefaultCellStyle = style;
+            dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(0xf4, 0xf4, 0xf4);
+            this.DgvCustList.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
             this.DgvCustList.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             this.DgvCustList.BackgroundColor = SystemColors.Window;
-            style2.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            style2.BackColor = SystemColors.Control;
-            style2.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            style2.ForeColor = SystemColors.WindowText;
-            style2.SelectionBackColor = SystemColors.Highlight;
-            style2.SelectionForeColor = SystemColors.HighlightText;
-            style2.WrapMode = DataGridViewTriState.True;
-            this.DgvCustList.ColumnHeadersDefaultCellStyle = style2;
+            dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle2.BackColor = SystemColors.Control;
+            dataGridViewCellStyle2.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            dataGridViewCellStyle2.ForeColor = SystemColors.WindowText;
+            dataGridViewCellStyle2.SelectionBackColor = SystemColors.Highlight;
+            dataGridViewCellStyle2.SelectionForeColor = SystemColors.HighlightText;
+            dataGridViewCellStyle2.WrapMode = DataGridViewTriState.True;
+            this.DgvCustList.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle2;
             this.DgvCustList.ColumnHeadersHeight = 0x15;
             this.DgvCustList.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.DgvCustList.Columns.AddRange(new DataGridViewColumn[] { this.BRANCH_CODE, this.CUST_NAME, this.CAPITAL_ACCOUNT, this.IMAGECOUNT, this.UPCOUNT });

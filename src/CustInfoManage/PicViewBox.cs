@@ -1251,7 +1251,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
 
                     startpoint = new Point(0, 0);
                     endpoint = new Point(0, 0);
-                    startpoint1 = new Point(0, 0);
+                    screenStartPoint = new Point(0, 0);
                 }
             }
             catch (Exception error)
@@ -1260,7 +1260,7 @@ namespace Fenbevel.ImageManage.CustInfoManage
             }
         }
 
-        private Point startpoint, startpoint1, endpoint;
+        private Point startpoint, screenStartPoint, endpoint;
 
         private void PicBoxView1_MouseDown(object sender, MouseEventArgs e)
         {
@@ -1273,15 +1273,15 @@ namespace Fenbevel.ImageManage.CustInfoManage
                     startpoint = new Point(e.X, e.Y);
                     // Reversible frames are drawn in screen coordinates, so the start point is
                     // kept both in control and in screen coordinates.
-                    startpoint1 = c.PointToScreen(startpoint);
+                    screenStartPoint = c.PointToScreen(startpoint);
                     // DrawReversibleFrame inverts screen pixels, so drawing the same rectangle
                     // again erases it. The old frame must be redrawn here, before the rectangle is
                     // reset, or its outline stays on screen.
                     ControlPaint.DrawReversibleFrame(therectangle, Color.RosyBrown, FrameStyle.Dashed);
                     therectangle.Width = 0;
                     therectangle.Height = 0;
-                    therectangle.X = startpoint1.X;
-                    therectangle.Y = startpoint1.Y;
+                    therectangle.X = screenStartPoint.X;
+                    therectangle.Y = screenStartPoint.Y;
                 }
                 else if (e.Button == MouseButtons.Right)
                 {
@@ -1380,8 +1380,8 @@ namespace Fenbevel.ImageManage.CustInfoManage
                 // handles this by taking the smaller coordinate as the origin and the absolute
                 // difference as the size.
                 Point point = PicBoxView1.PointToScreen(endpoint);
-                    therectangle.Width = point.X - startpoint1.X;
-                    therectangle.Height = point.Y - startpoint1.Y;
+                    therectangle.Width = point.X - screenStartPoint.X;
+                    therectangle.Height = point.Y - screenStartPoint.Y;
                     ControlPaint.DrawReversibleFrame(therectangle, Color.RosyBrown, FrameStyle.Dashed);
             }
         }

@@ -13,7 +13,7 @@ namespace Fenbevel.ImageManage.InfoType
 	/// </summary>
 	public class ImageInfoTypeTree : TreeView
 	{
-		ImageInfoType smm=null;
+		ImageInfoType imageInfoType=null;
 		string BusinessProperty="";
 		DataTable UpCountTable=null;
 
@@ -56,7 +56,7 @@ namespace Fenbevel.ImageManage.InfoType
 			strFilter="";
 			UpCountTable=null;
 
-			smm=new ImageInfoType();
+			imageInfoType=new ImageInfoType();
 
 			CustInfoManage.CustBaseInfo cbi=new Fenbevel.ImageManage.CustInfoManage.CustBaseInfo();
 			cbi.IsOffLine=IsOffLine;
@@ -66,7 +66,7 @@ namespace Fenbevel.ImageManage.InfoType
 				UpCountTable=ds.Tables["upcount"];
 			}
 
-			DataView dv=smm.ImageInfoTypeTreeTable.DefaultView;
+			DataView dv=imageInfoType.ImageInfoTypeTreeTable.DefaultView;
 			// Categories "0" and "1" also include types with no category; "2" includes only its
 			// own.
 			if (BusinessProperty.Equals("0")||BusinessProperty.Equals("1"))
@@ -123,7 +123,7 @@ namespace Fenbevel.ImageManage.InfoType
 		/// </summary>
 		private void CreateNodesInput(TreeNode FatherNode)
 		{
-			DataView dv=smm.ImageInfoTypeTreeTable.DefaultView;
+			DataView dv=imageInfoType.ImageInfoTypeTreeTable.DefaultView;
 			dv.RowFilter="PRI_INFO_TYPE="+FatherNode.Tag.ToString()+strFilter;
 			DataTable dt=dv.ToTable();
 
@@ -181,12 +181,12 @@ namespace Fenbevel.ImageManage.InfoType
 		/// <summary>
 		/// Needs a selected node, otherwise node.Tag throws in the overload.
 		/// </summary>
-		public void SetImageUploadAmount(int i)
+		public void SetImageUploadAmount(int change)
 		{
-			SetImageUploadAmount(SelectedNode,i);
+			SetImageUploadAmount(SelectedNode,change);
 		}
 		
-		public void SetImageUploadAmount(TreeNode node,int i)
+		public void SetImageUploadAmount(TreeNode node,int change)
 		{
 			if (UpCountTable!=null)
 			{
@@ -195,8 +195,8 @@ namespace Fenbevel.ImageManage.InfoType
 				DataRow[] drs=UpCountTable.Select("INFO_TYPE="+info_type);
 				// A type with no count row is not added, so its count stays 0 whatever the change.
 				if (drs.Length>0)
-					drs[0]["UPCOUNT"]=int.Parse(drs[0]["UPCOUNT"].ToString())+i;
-				ImageInfoTypeItem iiti=smm.GetImageInfoTypeItem(info_type);
+					drs[0]["UPCOUNT"]=int.Parse(drs[0]["UPCOUNT"].ToString())+change;
+				ImageInfoTypeItem iiti=imageInfoType.GetImageInfoTypeItem(info_type);
 				node.ForeColor=GetColorInput(info_type,iiti.MINI_AMOUNT);
 				node.Text=iiti.TYPE_NAME+"("+ImageUploadAmount(info_type)+"/"+iiti.MINI_AMOUNT+")";
 			}
@@ -216,7 +216,7 @@ namespace Fenbevel.ImageManage.InfoType
 		{
 			if (UpCountTable!=null)
 			{
-				ImageInfoTypeItem iiti=smm.GetImageInfoTypeItem(info_type);
+				ImageInfoTypeItem iiti=imageInfoType.GetImageInfoTypeItem(info_type);
 				// MAX_AMOUNT 0 means there is no upper limit.
 				if (iiti.MAX_AMOUNT==0)
 					return false;

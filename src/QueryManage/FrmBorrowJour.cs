@@ -164,32 +164,32 @@ namespace Fenbevel.ImageManage.QueryManage
 				{
 					try
 					{
-						InfoBorrowJour _vibj=new InfoBorrowJour();
+						InfoBorrowJour vibj=new InfoBorrowJour();
 
 						// Both regions start empty so the unused one is stored as an empty string.
-						_vibj.IN_AERA="";
-						_vibj.OUT_AERA="";
+						vibj.IN_AERA="";
+						vibj.OUT_AERA="";
 
 						if (TxtUseType1.Text.Trim().Length!=0)
 						{
-							_vibj.IN_AERA=TxtUseType1.Text;
+							vibj.IN_AERA=TxtUseType1.Text;
 						}
 
 						if (TxtUseType2.Text.Trim().Length!=0)
 						{
-							_vibj.OUT_AERA=TxtUseType2.Text;
+							vibj.OUT_AERA=TxtUseType2.Text;
 						}
-						_vibj.BORR_DATE=ClientInfo.DateFormat(DtpBorrDate.Value);
-						_vibj.BORR_DEPT=TxtBorrDept.Text;
-						_vibj.BORR_NAME=TxtBorrName.Text;
-						_vibj.BORR_REASON=TxmBorrReason.Text;
-						_vibj.BORR_USER=TxtBorrUser.Text;
-						_vibj.FILE_NO=TxtFileNo.Text;
-						_vibj.FILE_PAGES=TxtFilePages.Text;
-						_vibj.FILE_ROLL=TxtFileRoll.Text;
-						_vibj.LIMIT_DAYS=TxtLimitDays.Text;
-						_vibj.RETURN_DATE=ClientInfo.DateFormat(DtpReturnDate.Value);
-						_vibj.Add();
+						vibj.BORR_DATE=ClientInfo.DateFormat(DtpBorrDate.Value);
+						vibj.BORR_DEPT=TxtBorrDept.Text;
+						vibj.BORR_NAME=TxtBorrName.Text;
+						vibj.BORR_REASON=TxmBorrReason.Text;
+						vibj.BORR_USER=TxtBorrUser.Text;
+						vibj.FILE_NO=TxtFileNo.Text;
+						vibj.FILE_PAGES=TxtFilePages.Text;
+						vibj.FILE_ROLL=TxtFileRoll.Text;
+						vibj.LIMIT_DAYS=TxtLimitDays.Text;
+						vibj.RETURN_DATE=ClientInfo.DateFormat(DtpReturnDate.Value);
+						vibj.Add();
 
 						ClientInfo.ShowInfo("添加信息成功！");
 
@@ -211,27 +211,27 @@ namespace Fenbevel.ImageManage.QueryManage
 				{
 					// This is a fresh object rather than the one passed to SetData, so every field
 					// is written back from the controls, including unchanged ones.
-					InfoBorrowJour _vibj=new InfoBorrowJour();
+					InfoBorrowJour vibj=new InfoBorrowJour();
 				
-					_vibj.BORROW_SERIAL=borrow_serial;
-					_vibj.BORR_DATE=ClientInfo.DateFormat(DtpBorrDate.Value);
-					_vibj.BORR_DEPT=TxtBorrDept.Text;
-					_vibj.BORR_NAME=TxtBorrName.Text;
-					_vibj.BORR_REASON=TxmBorrReason.Text;
-					_vibj.BORR_USER=TxtBorrUser.Text;
-					_vibj.DEPT_ADVICE=TxmDeptAdvice.Text;
-					_vibj.FILE_NO=TxtFileNo.Text;
-					_vibj.FILE_PAGES=TxtFilePages.Text;
-					_vibj.FILE_ROLL=TxtFileRoll.Text;
-					_vibj.HEADER_ADVICE=TxmHeaderAdvice.Text;
-					_vibj.LAW_DEPT_ADVICE=TxmLawDeptAdvice.Text;
-					_vibj.LAW_DEPT_USER=TxtLawDeptUser.Text;
-					_vibj.LIMIT_DAYS=TxtLimitDays.Text;
-					_vibj.RETURN_DATE=ClientInfo.DateFormat(DtpReturnDate.Value);
+					vibj.BORROW_SERIAL=borrow_serial;
+					vibj.BORR_DATE=ClientInfo.DateFormat(DtpBorrDate.Value);
+					vibj.BORR_DEPT=TxtBorrDept.Text;
+					vibj.BORR_NAME=TxtBorrName.Text;
+					vibj.BORR_REASON=TxmBorrReason.Text;
+					vibj.BORR_USER=TxtBorrUser.Text;
+					vibj.DEPT_ADVICE=TxmDeptAdvice.Text;
+					vibj.FILE_NO=TxtFileNo.Text;
+					vibj.FILE_PAGES=TxtFilePages.Text;
+					vibj.FILE_ROLL=TxtFileRoll.Text;
+					vibj.HEADER_ADVICE=TxmHeaderAdvice.Text;
+					vibj.LAW_DEPT_ADVICE=TxmLawDeptAdvice.Text;
+					vibj.LAW_DEPT_USER=TxtLawDeptUser.Text;
+					vibj.LIMIT_DAYS=TxtLimitDays.Text;
+					vibj.RETURN_DATE=ClientInfo.DateFormat(DtpReturnDate.Value);
 
-					_vibj.IN_AERA=TxtUseType1.Text;
-					_vibj.OUT_AERA=TxtUseType2.Text;
-					_vibj.Update();
+					vibj.IN_AERA=TxtUseType1.Text;
+					vibj.OUT_AERA=TxtUseType2.Text;
+					vibj.Update();
 					
 					// The message depends on which field the caller made editable: a writable
 					// signature box means the save was for the signature, otherwise for an

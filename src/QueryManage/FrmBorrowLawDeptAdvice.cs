@@ -46,13 +46,13 @@ namespace Fenbevel.ImageManage.QueryManage
                 // jour_no is read from column 5. A null cell throws, and the catch below shows it.
                 string jour_no = dataRow.Cells[5].Value.ToString();
                 //初始化相关信息
-                InfoBorrowJour params1 = new InfoBorrowJour();
-                params1.Search(jour_no);
-                Fenbevel.ImageManage.QueryManage.FrmBorrowLawDeptAdviceModify fmr = new FrmBorrowLawDeptAdviceModify();
-                fmr.MdiParent = this.MdiParent;
+                InfoBorrowJour record = new InfoBorrowJour();
+                record.Search(jour_no);
+                Fenbevel.ImageManage.QueryManage.FrmBorrowLawDeptAdviceModify frm = new FrmBorrowLawDeptAdviceModify();
+                frm.MdiParent = this.MdiParent;
                 // The window is shown first and filled afterwards, so keep SetData after Show.
-                fmr.Show();
-                fmr.SetData(params1);
+                frm.Show();
+                frm.SetData(record);
             }
             catch (Exception error)
             {

@@ -45,16 +45,16 @@ namespace Fenbevel.ImageManage.QueryManage
             {
                 // Column 5 of the selected row holds the number searched for. A null cell throws
                 // here, and the catch below reports it.
-                string return_no = dataRow.Cells[5].Value.ToString();
+                string query_serial = dataRow.Cells[5].Value.ToString();
                 //初始化相关信息
-                InfoQueryJour params1 = new InfoQueryJour();
-                params1.Search(return_no);
-                Fenbevel.ImageManage.QueryManage.FrmQueryLawDeptAdviceModify fmr = new FrmQueryLawDeptAdviceModify();
-                fmr.MdiParent = this.MdiParent;
+                InfoQueryJour record = new InfoQueryJour();
+                record.Search(query_serial);
+                Fenbevel.ImageManage.QueryManage.FrmQueryLawDeptAdviceModify frm = new FrmQueryLawDeptAdviceModify();
+                frm.MdiParent = this.MdiParent;
                 // Show comes before SetData, so the window already exists when the record is
                 // filled in.
-                fmr.Show();
-                fmr.SetData(params1);
+                frm.Show();
+                frm.SetData(record);
             }
             catch (Exception error)
             {

@@ -247,13 +247,11 @@ namespace Fenbevel.ImageManage.QueryManage
         /// <param name="borrow_serial"></param>
         public void Search(string borrow_serial)
         {
-            // This local dset hides the field; the first table is detached from its DataSet so
-            // Table can add it to the field's DataSet.
-            DataSet dset = BaseService.service.ImgManInfoBorrowQueryComm(borrow_serial);
-            DataTable table = dset.Tables[0];
+            DataSet dst = BaseService.service.ImgManInfoBorrowQueryComm(borrow_serial);
+            DataTable table = dst.Tables[0];
             // A DataTable still owned by a DataSet cannot be added to another one, so it is
             // removed here first.
-            dset.Tables.RemoveAt(0);
+            dst.Tables.RemoveAt(0);
             Table = table;
         }
         #endregion
