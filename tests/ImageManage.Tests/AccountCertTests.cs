@@ -17,7 +17,7 @@ using Xunit;
 namespace Fenbevel.ImageManage.Tests
 {
     /// <summary>
-    /// Jobs 7 and 8: capital account change and delete (FrmCapitalAccountChange) and ID-document
+    /// Capital account change and delete (FrmCapitalAccountChange) and ID-document
     /// image capture (FrmCertInfoImport) to a local folder and to the server, run from the main
     /// window's menu through the product's own forms.
     /// </summary>

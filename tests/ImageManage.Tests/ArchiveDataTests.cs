@@ -104,7 +104,7 @@ namespace Fenbevel.ImageManage.Tests
         }
     }
 
-    /// <summary>Info types, the customer archive's data layer and the viewer (issue 4).</summary>
+    /// <summary>Info types, the customer archive's data layer and the viewer.</summary>
     public class ArchiveDataTests
     {
         [Fact]

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Fenbevel.ImageManage.Tests
 {
-    /// <summary>Query and view, and online entry, run from the main window through the forms' own code (issue 5).</summary>
+    /// <summary>Query and view, and online entry, run from the main window through the forms' own code.</summary>
     public class ArchiveFormTests
     {
         private static T Child<T>(FrmMain main) where T : Form

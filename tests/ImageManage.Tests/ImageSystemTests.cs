@@ -12,7 +12,7 @@ using Xunit;
 namespace Fenbevel.ImageManage.Tests
 {
     /// <summary>
-    /// The image system (job 9): images fetched from the image store through the native stand-in,
+    /// The image system: images fetched from the image store through the native stand-in,
     /// and the audit of an account.
     /// </summary>
     public class ImageSystemTests

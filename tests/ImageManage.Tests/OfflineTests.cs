@@ -17,7 +17,7 @@ using Xunit;
 namespace Fenbevel.ImageManage.Tests
 {
     /// <summary>
-    /// Job 5: offline batch entry into the local cache, the cache folder setting, and the upload of
+    /// Offline batch entry into the local cache, the cache folder setting, and the upload of
     /// the cache, run from the main window through the product's own forms.
     /// </summary>
     public class OfflineTests

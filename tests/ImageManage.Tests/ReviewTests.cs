@@ -10,7 +10,7 @@ using Xunit;
 namespace Fenbevel.ImageManage.Tests
 {
     /// <summary>
-    /// Job 6: reviewing one customer (FrmCheckCustQuery → FrmCustInfoCheck, or
+    /// Reviewing one customer (FrmCheckCustQuery → FrmCustInfoCheck, or
     /// FrmCustInfoCheckindiv when parameter 1009 is "1") and the random batch review
     /// (FrmRndCheckDialog), run from the main window through the product's own forms.
     /// Each test reviews only customers of its own, narrowed to in the list as a user would.
