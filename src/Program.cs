@@ -91,14 +91,14 @@ namespace Fenbevel.ImageManage
             AddEntry(register, "查阅登记-法律及合规部负责人意见", delegate { return new FrmQueryLawDeptAdvice(); }, "820503");
             AddEntry(register, "查阅登记-经手人签名", delegate { return new FrmQueryLawDeptUser(); }, "820504");
             AddEntry(register, "查阅登记-查阅人签名", delegate { return new FrmQueryQueryUser(); }, "820505");
-            AddEntry(register, "查阅利用登记单查询", delegate { return new FrmQueryJourQuery(); }, "820501");
+            AddEntry(register, "查阅利用登记单查询", delegate { return new FrmQueryJourQuery(); }, FrmQueryJourQuery.DefaultFunctionId);
             register.DropDownItems.Add(new ToolStripSeparator());
             AddEntry(register, "借阅利用登记", delegate { return new FrmBorrowJourAdd(); }, null);
             AddEntry(register, "借阅登记-部门负责人意见", delegate { return new FrmBorrowDeptAdvice(); }, "820602");
             AddEntry(register, "借阅登记-法律及合规部负责人意见", delegate { return new FrmBorrowLawDeptAdvice(); }, "820603");
             AddEntry(register, "借阅登记-经手人签名", delegate { return new FrmBorrowLawDeptUser(); }, "820604");
             AddEntry(register, "借阅登记-借阅人签名", delegate { return new FrmBorrowQueryUser(); }, "820605");
-            AddEntry(register, "借阅利用登记单查询", delegate { return new FrmBorrowJourQuery(); }, "820601");
+            AddEntry(register, "借阅利用登记单查询", delegate { return new FrmBorrowJourQuery(); }, FrmBorrowJourQuery.DefaultFunctionId);
 
             MainMenuStrip = MainMenu;
             Controls.Add(MainMenu);
